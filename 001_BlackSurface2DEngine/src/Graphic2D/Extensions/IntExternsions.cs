@@ -1,0 +1,12 @@
+using System;
+
+namespace Black.Surface2DEngine.Graphic2D.Extensions
+{
+    public static class IntExternsions
+    {
+        public static float ToFloat(this int p_iValue)
+        {
+            return Convert.ToSingle(p_iValue);
+        }
+    }
+}
