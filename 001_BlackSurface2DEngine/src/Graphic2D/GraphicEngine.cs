@@ -339,7 +339,7 @@ namespace Black.Surface2DEngine.Graphic2D
             m_oScreenCenter = new Vector2(m_oScreenVector.X / 2F, m_oScreenVector.Y / 2F);
 
             // Je crée les évènements pour gérer la création de la classe du sprite batch.
-            m_oDeviceManager.DeviceCreated += new EventHandler(GraphicsDeviceCreated);
+            m_oDeviceManager.DeviceCreated += new EventHandler<EventArgs>(GraphicsDeviceCreated);
             
             // Je crées des écouteurs d'événements.
             // GraphicsPreparingDeviceSettings.
@@ -681,7 +681,10 @@ namespace Black.Surface2DEngine.Graphic2D
         private void GraphicsPreparingDeviceSettings(object sender, PreparingDeviceSettingsEventArgs e)
         {
             // Le DepthStencil est désactivé lorsque l'interpolation est active.
-            e.GraphicsDeviceInformation.PresentationParameters.EnableAutoDepthStencil = !m_oSetting.DrawScaling;
+            e.GraphicsDeviceInformation.PresentationParameters.DepthStencilFormat = !m_oSetting.DrawScaling ? DepthFormat.Depth24 : DepthFormat.None;
+            // A screen with an Effect draws into its own render target: the back buffer keeps what
+            // the screens below it drew.
+            e.GraphicsDeviceInformation.PresentationParameters.RenderTargetUsage = RenderTargetUsage.PreserveContents;
         }
         #endregion
         #region Thread(s)

@@ -40,7 +40,6 @@ namespace Black.Surface2DEngine.Graphic2D
 		private List< Entity2D > m_oEntitiesToUpdate;
 		private Dictionary< string, object > m_oRessources;
 
-		private ResolveTexture2D m_oResolvedTexture;
 		private RenderTarget2D m_oRenderTarget;
 
 	#region Events
@@ -109,7 +108,6 @@ namespace Black.Surface2DEngine.Graphic2D
 			m_oLocalContent = null;
 			m_oEffect = null;
 			m_fTime = 0;
-			m_oResolvedTexture = null;
 			m_oRenderTarget = null;
 
 			if( p_oGraphic != null )
@@ -222,10 +220,10 @@ namespace Black.Surface2DEngine.Graphic2D
 		{
 			if( m_oEffect != null )
 			{
-				// Resolve the scene texture so that we could pass it to a shader as a parameter
-				Graphic.Device.ResolveBackBuffer( m_oResolvedTexture, 0 );
-				Graphic.Device.SetRenderTarget( 0, m_oRenderTarget );
-				Graphic.Device.Clear( Color.TransparentWhite );
+				// The back buffer keeps what the screens below drew (the device preserves its
+				// contents), while this screen's entities are drawn into the render target.
+				Graphic.Device.SetRenderTarget( m_oRenderTarget );
+				Graphic.Device.Clear( Color.Transparent );
 				{
 					foreach( Entity2D Entity in m_oEntities )
 					{
@@ -233,27 +231,17 @@ namespace Black.Surface2DEngine.Graphic2D
 					}
 				}
 
-				Graphic.Device.SetRenderTarget( 0, null );
+				Graphic.Device.SetRenderTarget( null );
 
-				Graphic.SpriteBatch.Begin( SpriteBlendMode.AlphaBlend );
-
-				// Render unshaded scene (use as alpha)
-				Graphic.SpriteBatch.Draw( m_oResolvedTexture, Graphic.ScreenRectangle, Color.White );
-
-				Graphic.SpriteBatch.End();
-
-				Graphic.SpriteBatch.Begin( SpriteBlendMode.AlphaBlend );
+				Graphic.SpriteBatch.Begin( SpriteSortMode.Immediate, BlendState.AlphaBlend );
 
 				{
-					// Begin effect
-					Effect.Begin();
-
 					// Render the scene to the screen, using the currently selected technique (and thus shader)
 					foreach( EffectPass Pass in Effect.CurrentTechnique.Passes )
 					{
-						Pass.Begin();
-					
-						Graphic.SpriteBatch.Draw( m_oRenderTarget.GetTexture(),
+						Pass.Apply();
+
+						Graphic.SpriteBatch.Draw( m_oRenderTarget,
 												  new Vector2( 0.0f, 0.0f ),
 												  Graphic.ScreenRectangle,
 												  Color.White,
@@ -262,11 +250,7 @@ namespace Black.Surface2DEngine.Graphic2D
 												  1.0f,
 												  SpriteEffects.None,
 												  0.0f );
-						Pass.End();
 					}
-
-					// End effect
-					Effect.End();
 				}
 
 				Graphic.SpriteBatch.End();
@@ -638,23 +622,15 @@ namespace Black.Surface2DEngine.Graphic2D
 					m_oRenderTarget = new RenderTarget2D( Graphic.Device,
 														  Convert.ToInt32( Graphic.ScreenWidth ), 
 														  Convert.ToInt32( Graphic.ScreenHeight ),
-														  1,
-														  Graphic.Device.PresentationParameters.BackBufferFormat );
-
-					m_oResolvedTexture = new ResolveTexture2D( Graphic.Device,
-															   Graphic.ScreenRectangle.Width,
-															   Graphic.ScreenRectangle.Height,
-															   1,
-															   Graphic.Device.PresentationParameters.BackBufferFormat );
+														  false,
+														  Graphic.Device.PresentationParameters.BackBufferFormat,
+														  DepthFormat.None );
 				}
 				else if( ( m_oEffect == null ) && 
 						 ( m_oRenderTarget != null ) )
 				{
 					m_oRenderTarget.Dispose();
 					m_oRenderTarget = null;
-
-					m_oResolvedTexture.Dispose();
-					m_oResolvedTexture = null;
 				}
 			}
 		}

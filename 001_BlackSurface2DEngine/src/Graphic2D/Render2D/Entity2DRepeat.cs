@@ -186,24 +186,21 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D
 
             // Each entity opens and closes its own sprite batch, so all tiles share one blend
             // state and one effect setting.
-            this.SpriteBatch.Begin(SpriteBlendMode.AlphaBlend);
+            this.SpriteBatch.Begin(this.Effect != null ? SpriteSortMode.Immediate : SpriteSortMode.Deferred, BlendState.AlphaBlend);
 
             if (this.Effect != null)
             {
-                this.Effect.Begin();
 
                 foreach (EffectPass oPass in this.Effect.CurrentTechnique.Passes)
                 {
-                    oPass.Begin();
+                    oPass.Apply();
 
                     // Every tile is drawn once per pass of the effect's technique.
                     for (int i = 0; i < oPositions.Count; i++)
                         this.SpriteBatch.Draw(m_oTexture, (Vector2)oPositions[i], default(Rectangle?), new Color(Color.R, Color.G, Color.B, (byte)Alpha), m_fAngle, vOrigin, this.Scale, this.GetRenderEffect(), 0);
 
-                    oPass.End();
                 }
 
-                this.Effect.End();
             }
             else
             {

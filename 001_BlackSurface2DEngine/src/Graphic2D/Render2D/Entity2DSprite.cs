@@ -263,19 +263,16 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D
 
             // Each sprite opens and closes its own batch, so Deferred sorting applies only within
             // this one draw.
-            SpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.None);
+            SpriteBatch.Begin(Effect != null ? SpriteSortMode.Immediate : SpriteSortMode.Deferred, BlendState.AlphaBlend);
             if (Effect != null)
             {
-                Effect.Begin();
                 foreach (EffectPass oPass in Effect.CurrentTechnique.Passes)
                 {
-                    oPass.Begin();
+                    oPass.Apply();
                     // Alpha is cast to a byte, so values outside 0..255 wrap around instead of
                     // being clamped.
                     SpriteBatch.Draw(m_oTexture, vAbsPosition, m_oDefinition.Frames[m_oCurrentSequence[m_iCurrentFrame]], new Color(Color.R,Color.G,Color.B,(byte)Alpha), m_fAngle, vAbsRot, Scale, base.GetRenderEffect(), 0);
-                    oPass.End();
                 }
-                Effect.End();
             }
             else
                 SpriteBatch.Draw(m_oTexture, vAbsPosition, m_oDefinition.Frames[m_oCurrentSequence[m_iCurrentFrame]], new Color(Color.R, Color.G, Color.B, (byte)Alpha), m_fAngle, vAbsRot, Scale, base.GetRenderEffect(), 0);

@@ -221,18 +221,15 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D
 			if (m_bBreakLine) { sTexte = sTexte.Replace("¤", "\n"); }
 			else { sTexte = sTexte.Replace("¤", string.Empty); }
 			// DRAW.
-			SpriteBatch.Begin (SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.None);
+			SpriteBatch.Begin(Effect != null ? SpriteSortMode.Immediate : SpriteSortMode.Deferred, BlendState.AlphaBlend);
 			if (Effect != null) 
 			{
-				Effect.Begin ();
 				// Each pass of the effect draws the whole string once, so a technique with n
 				// passes draws the text n times.
 				foreach (EffectPass oPass in Effect.CurrentTechnique.Passes) {
-					oPass.Begin ();
+					oPass.Apply();
 					SpriteBatch.DrawString(m_oFont, sTexte, vPosition, new Color(this.Color.R, this.Color.G, this.Color.B, (byte)this.Alpha), m_fAngle, vOrigine, this.Scale, this.GetRenderEffect(), 0.0f);
-					oPass.End ();
 				}
-				Effect.End ();
 			}
 			else 
 			{

@@ -156,23 +156,20 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D
             vVec2Position.Y += (HeightF / 2f) * (Scale - 1);
              
             // Begin
-            SpriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.None);
+            SpriteBatch.Begin(Effect != null ? SpriteSortMode.Immediate : SpriteSortMode.Deferred, BlendState.AlphaBlend);
             
             // Each effect pass redraws the sprite inside the same batch.
             if (Effect != null)
             {
-                Effect.Begin();
                 // Begin Effect pass
                 foreach (EffectPass tPass in Effect.CurrentTechnique.Passes)
                 {
                     // begin pass
-                    tPass.Begin();
+                    tPass.Apply();
                     SpriteBatch.Draw(m_oTexture, vVec2Position, m_oTextureRectangle, new Color(Color.R, Color.G, Color.B,
                                      (byte)Alpha), m_fAngle, vCenter, Scale, GetRenderEffect(), 0.0f);
                     // End pass
-                    tPass.End();
                 }
-                Effect.End();
             }
             else
             {
