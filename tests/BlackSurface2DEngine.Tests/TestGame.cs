@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Concurrent;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using Black.Surface2DEngine.Graphic2D;
 using Microsoft.Xna.Framework;
@@ -37,29 +40,31 @@ namespace Black.Surface2DEngine.Tests
         }
 
         /// <summary>
-        /// Waits for a screen's background load to end.
+        /// Waits for a screen's background load to end, carrying out meanwhile the graphics calls
+        /// that the loading thread hands to the game thread (as MonoGame's run loop does after
+        /// each frame).
         /// </summary>
-        public static void WaitLoaded(Screen p_oScreen)
+        public void WaitLoaded(Screen p_oScreen)
         {
-            for (int i = 0; i < 500 && p_oScreen.State == ScreenState.Load; i++)
-                Thread.Sleep(10);
+            MethodInfo oRunQueued = typeof(Game).Assembly.GetType("Microsoft.Xna.Framework.Threading")
+                .GetMethod("Run", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+            for (int i = 0; i < 1000 && p_oScreen.State == ScreenState.Load; i++)
+            {
+                oRunQueued.Invoke(null, null);
+                Thread.Sleep(5);
+            }
             Assert.NotEqual(ScreenState.Load, p_oScreen.State);
         }
 
         /// <summary>
-        /// Draws the engine into a render target and reads its pixels back.
+        /// Draws the engine on the back buffer and reads its pixels back.
         /// </summary>
         public Color[] DrawToPixels()
         {
-            using (RenderTarget2D oTarget = new RenderTarget2D(GraphicsDevice, Width, Height))
-            {
-                GraphicsDevice.SetRenderTarget(oTarget);
-                Engine.Draw(16f);
-                GraphicsDevice.SetRenderTarget(null);
-                Color[] oPixels = new Color[Width * Height];
-                oTarget.GetData(oPixels);
-                return oPixels;
-            }
+            Engine.Draw(16f);
+            Color[] oPixels = new Color[Width * Height];
+            GraphicsDevice.GetBackBufferData(oPixels);
+            return oPixels;
         }
 
         public static Color At(Color[] p_oPixels, int p_iX, int p_iY)
@@ -68,8 +73,47 @@ namespace Black.Surface2DEngine.Tests
         }
     }
 
+    /// <summary>
+    /// Runs the game on a thread of its own: the graphics context belongs to the thread that made
+    /// the game, so every test hands its body to that thread.
+    /// </summary>
+    public class GameHost
+    {
+        private readonly BlockingCollection<Action> m_oWork = new BlockingCollection<Action>();
+        private TestGame m_oGame;
+
+        public GameHost()
+        {
+            Thread oThread = new Thread(() =>
+            {
+                m_oGame = new TestGame();
+                foreach (Action oAction in m_oWork.GetConsumingEnumerable())
+                    oAction();
+            });
+            oThread.IsBackground = true;
+            oThread.Start();
+        }
+
+        public void Invoke(Action<TestGame> p_oBody)
+        {
+            Exception oError = null;
+            using (ManualResetEventSlim oDone = new ManualResetEventSlim())
+            {
+                m_oWork.Add(() =>
+                {
+                    try { m_oGame.Reset(); p_oBody(m_oGame); }
+                    catch (Exception e) { oError = e; }
+                    finally { oDone.Set(); }
+                });
+                oDone.Wait();
+            }
+            if (oError != null)
+                ExceptionDispatchInfo.Capture(oError).Throw();
+        }
+    }
+
     [CollectionDefinition("Game")]
-    public class GameCollection : ICollectionFixture<TestGame>
+    public class GameCollection : ICollectionFixture<GameHost>
     {
     }
 }
