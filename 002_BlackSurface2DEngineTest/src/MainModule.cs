@@ -5,7 +5,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Black.Surface2DEngine.Graphic2D;
-using Black.Surface2DEngine.Util;
+using Black.Surface2DEngine;
 using Black.Surface2DEngine.Input.Surface;
 using Black.Surface2DEngine.Test.Screens;
 
@@ -216,7 +216,7 @@ namespace Black.Surface2DEngine.Test
             m_oEngine.GameTime = p_oGameTime;
 
             // rendu du jeu 2D
-            m_oEngine.Draw((float)p_oGameTime.ElapsedRealTime.TotalMilliseconds);
+            m_oEngine.Draw((float)p_oGameTime.ElapsedGameTime.TotalMilliseconds);
 
             // envoi le rendu à la classe de base XNA
             base.Draw(p_oGameTime);
@@ -252,7 +252,7 @@ namespace Black.Surface2DEngine.Test
                 m_oEngine.GraphicsDeviceManager.ApplyChanges();
 
                 // suppression des bords de la fenêtre
-                Program.RemoveBorder(Window.Handle);
+                Program.RemoveBorder(Window);
 
                 // enregistre la fenêtre
                 Program.PositionWindow(Window);

@@ -1,5 +1,4 @@
 using System;
-using System.Windows.Forms;
 using Microsoft.Surface;
 using Microsoft.Surface.Core;
 using Microsoft.Xna.Framework;
@@ -22,9 +21,6 @@ namespace Black.Surface2DEngine.Test
         [STAThread]
         static void Main(string[] args)
         {
-            // récupère les exceptions internes du framework à la place du débugger
-            Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
-
             // This runs before the game is built so the settings apply to the thread that then
             // runs the whole game loop.
             GlobalizationSettings.ApplyToCurrentThread();
@@ -41,13 +37,10 @@ namespace Black.Surface2DEngine.Test
         /// <summary>
         /// Retire les bordures de la fenêtre
         /// </summary>
-        internal static void RemoveBorder(IntPtr hWnd)
+        internal static void RemoveBorder(GameWindow window)
         {
-            // enregistre la taille dans un objet form
-            Form form = (Form)Form.FromHandle(hWnd);
-
             // supprime la bordure de la fenêtre
-            form.FormBorderStyle = FormBorderStyle.None;
+            window.IsBorderless = true;
         }
 
         /// <summary>
@@ -67,21 +60,21 @@ namespace Black.Surface2DEngine.Test
             if (Program.Window != null)
             {
                 // supprime les évènements
-                Program.Window.ClientSizeChanged -= new EventHandler(OnSetWindowPosition);
+                Program.Window.ClientSizeChanged -= new EventHandler<EventArgs>(OnSetWindowPosition);
                 // Handlers are taken off the previous window first, so calling this again never
                 // leaves the old window driving the position or a handler attached twice. A new
                 // delegate with the same method removes the old one.
-                Program.Window.ScreenDeviceNameChanged -= new EventHandler(OnSetWindowPosition);
+                Program.Window.ScreenDeviceNameChanged -= new EventHandler<EventArgs>(OnSetWindowPosition);
             }
 
             // définit la fenêtre
             Program.Window = window;
 
             // ajoute les évènements
-            Program.Window.ClientSizeChanged += new EventHandler(OnSetWindowPosition);
+            Program.Window.ClientSizeChanged += new EventHandler<EventArgs>(OnSetWindowPosition);
             // A resize or a move to another screen device shifts the client area, so both events
             // recompute the position.
-            Program.Window.ScreenDeviceNameChanged += new EventHandler(OnSetWindowPosition);
+            Program.Window.ScreenDeviceNameChanged += new EventHandler<EventArgs>(OnSetWindowPosition);
 
             // met à jour la position du managed host HWND
             UpdateWindowPosition();
@@ -92,9 +85,8 @@ namespace Black.Surface2DEngine.Test
         /// </summary>
         private static void OnSetWindowPosition(object sender, EventArgs e)
         {
-            // The form is placed so its client area, not its border, starts at the surface's
-            // top-left corner. With the surface at (0, 0) and the client area 8 pixels right of
-            // and 30 below the form corner, the form goes to (-8, -30).
+            // The borderless window is placed so its client area starts at the surface's
+            // top-left corner.
             UpdateWindowPosition();
         }
 
@@ -103,16 +95,10 @@ namespace Black.Surface2DEngine.Test
         /// </summary>
         private static void UpdateWindowPosition()
         {
-            // récupère la poignée de la fenêtre
-            IntPtr hWnd = Program.Window.Handle;
-
-            // récupère la fenêtre
-            System.Windows.Forms.Form form = (System.Windows.Forms.Form)System.Windows.Forms.Form.FromHandle(hWnd);
-
             // positionne la fenêtre
-            form.SetDesktopLocation(
-                InteractiveSurface.DefaultInteractiveSurface.Left - (Program.Window.ClientBounds.Left - form.DesktopBounds.Left),
-                InteractiveSurface.DefaultInteractiveSurface.Top - (Program.Window.ClientBounds.Top - form.DesktopBounds.Top));
+            Program.Window.Position = new Point(
+                InteractiveSurface.DefaultInteractiveSurface.Left,
+                InteractiveSurface.DefaultInteractiveSurface.Top);
         }
     }
 }

@@ -16,8 +16,8 @@ namespace Black.Surface2DEngine.Tests
     /// </summary>
     public class TestGame : Game
     {
-        public const int Width = 320;
-        public const int Height = 240;
+        public const int Width = 1024;
+        public const int Height = 768;
 
         public GraphicEngine Engine { get; private set; }
 

@@ -671,6 +671,10 @@ namespace Black.Surface2DEngine.Graphic2D
             // The sprite batch exists only after the device is created; SpriteBatch is null before
             // that, and Dispose would throw if the device was never created.
             m_oSpriteBatch = new SpriteBatch(m_oDeviceManager.GraphicsDevice);
+            // MonoGame takes the first thread that uses the device as the one owning it, and hands
+            // the calls of other threads to it: a first clear here, on the game thread, comes
+            // before any screen loads its content on a background thread.
+            m_oDeviceManager.GraphicsDevice.Clear(m_oBackColor);
         }
         
         /// <summary>

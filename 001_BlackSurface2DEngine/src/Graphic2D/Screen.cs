@@ -15,7 +15,7 @@ namespace Black.Surface2DEngine.Graphic2D
 {
 	/// <summary>
 	/// A screen goes Load, then None, then Opening, then Open, optionally Pause, then Closing, then
-	/// None, raising an event at each step after the matching Before hook has run.
+	/// Close, raising an event at each step after the matching Before hook has run.
 	/// </summary>
 	public class Screen : IDisposable
 	{
@@ -502,9 +502,9 @@ namespace Black.Surface2DEngine.Graphic2D
 				if( UpdateClosing( p_fTime ) )
 				{
 					BeforeClose();
-					// None is the end state; no further events fire until Open or Close is called
+					// Close is the end state; no further events fire until Open or Close is called
 					// again.
-					m_eState = ScreenState.None;
+					m_eState = ScreenState.Close;
 					if( ScreenClose != null )
 						ScreenClose( this, EventArgs.Empty );
 				}

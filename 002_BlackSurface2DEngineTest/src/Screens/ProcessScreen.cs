@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using Black.Surface2DEngine.Util;
+using Black.Surface2DEngine;
 using Black.Surface2DEngine.Graphic2D;
 using Black.Surface2DEngine.Graphic2D.Render2D;
 using Black.Surface2DEngine.Input.Surface;

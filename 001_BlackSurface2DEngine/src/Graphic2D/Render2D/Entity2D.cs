@@ -469,9 +469,9 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D
             }
             set
             {
-                // Scale feeds Width and Height, but setting it does not rebuild Zone, so culling
-                // uses the old size until something else recalculates.
+                // Scale feeds Width and Height, so Zone is rebuilt with them.
                 m_fScale = value;
+                CalculateZone();
             }
         }
 

@@ -241,7 +241,8 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D
             // SpriteBatch rotates and scales around the origin argument and places that origin at
             // the given position. The position is therefore shifted by the same origin so the
             // unrotated sprite stays at its top-left. A RotationCenter given in world coordinates
-            // becomes relative to the sprite.
+            // becomes relative to the sprite. SpriteBatch takes the origin in texture pixels, that
+            // is the offset over Scale.
             Vector2 vAbsRot = new Vector2(WidthF / 2, HeightF / 2);
             if(RotationCenter != null)
             {
@@ -252,13 +253,6 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D
             #region Handle translate
             vAbsPosition.X += vAbsRot.X;
             vAbsPosition.Y += vAbsRot.Y;
-            #endregion
-            #region Handle zoom
-            // Scaling about the centre grows the sprite by half its extra size on each side. This
-            // offset moves it further by that amount. Example: width 100 at Scale 2 shifts right
-            // by 50.
-            vAbsPosition.X += WidthF  / 2 * (Scale - 1);
-            vAbsPosition.Y += HeightF / 2 * (Scale - 1);
             #endregion
 
             // Each sprite opens and closes its own batch, so Deferred sorting applies only within
@@ -271,11 +265,11 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D
                     oPass.Apply();
                     // Alpha is cast to a byte, so values outside 0..255 wrap around instead of
                     // being clamped.
-                    SpriteBatch.Draw(m_oTexture, vAbsPosition, m_oDefinition.Frames[m_oCurrentSequence[m_iCurrentFrame]], new Color(Color.R,Color.G,Color.B,(byte)Alpha), m_fAngle, vAbsRot, Scale, base.GetRenderEffect(), 0);
+                    SpriteBatch.Draw(m_oTexture, vAbsPosition, m_oDefinition.Frames[m_oCurrentSequence[m_iCurrentFrame]], new Color(Color.R,Color.G,Color.B,(byte)Alpha), m_fAngle, vAbsRot / Scale, Scale, base.GetRenderEffect(), 0);
                 }
             }
             else
-                SpriteBatch.Draw(m_oTexture, vAbsPosition, m_oDefinition.Frames[m_oCurrentSequence[m_iCurrentFrame]], new Color(Color.R, Color.G, Color.B, (byte)Alpha), m_fAngle, vAbsRot, Scale, base.GetRenderEffect(), 0);
+                SpriteBatch.Draw(m_oTexture, vAbsPosition, m_oDefinition.Frames[m_oCurrentSequence[m_iCurrentFrame]], new Color(Color.R, Color.G, Color.B, (byte)Alpha), m_fAngle, vAbsRot / Scale, Scale, base.GetRenderEffect(), 0);
             
             SpriteBatch.End();
         }
@@ -290,6 +284,16 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D
             m_iCurrentFrame = 0;
             m_fTimer = 0;
             m_bAnimate = true;
+        }
+
+        /// <summary>
+        /// Set the sprite animation, looping and started
+        /// </summary>
+        /// <param name="p_sName">Name of the sequence to play</param>
+        /// <param name="p_fInterval">Interval between frame</param>
+        public void SetSequence(string p_sName, float p_fInterval)
+        {
+            SetSequence(p_sName, p_fInterval, true, true, 0);
         }
 
         /// <summary>

@@ -210,13 +210,8 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D
             // ADD THE ORIGINE TO THE POSITION.
             vPosition.X += vOrigine.X;
             // DrawString places the origin at the position, so the origin is added back to keep
-            // the top-left corner where it was placed.
+            // the top-left corner where it was placed; it takes the origin unscaled.
             vPosition.Y += vOrigine.Y;
-            // RESIZED EFFECT.
-            vPosition.X += (WidthF / 2.0f) * (Scale - 1.0f);
-            // Example: width 100 and scale 1.5 move X by 25, which keeps scaling centred on the
-            // unscaled box.
-            vPosition.Y += (HeightF / 2.0f) * (Scale - 1.0f);
 			// DEFINE THE BREAK LINE.
 			if (m_bBreakLine) { sTexte = sTexte.Replace("¤", "\n"); }
 			else { sTexte = sTexte.Replace("¤", string.Empty); }
@@ -228,12 +223,12 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D
 				// passes draws the text n times.
 				foreach (EffectPass oPass in Effect.CurrentTechnique.Passes) {
 					oPass.Apply();
-					SpriteBatch.DrawString(m_oFont, sTexte, vPosition, new Color(this.Color.R, this.Color.G, this.Color.B, (byte)this.Alpha), m_fAngle, vOrigine, this.Scale, this.GetRenderEffect(), 0.0f);
+					SpriteBatch.DrawString(m_oFont, sTexte, vPosition, new Color(this.Color.R, this.Color.G, this.Color.B, (byte)this.Alpha), m_fAngle, vOrigine / this.Scale, this.Scale, this.GetRenderEffect(), 0.0f);
 				}
 			}
 			else 
 			{
-				SpriteBatch.DrawString (m_oFont, sTexte, vPosition, new Color (this.Color.R, this.Color.G, this.Color.B, (byte)this.Alpha), m_fAngle, vOrigine, this.Scale, this.GetRenderEffect (), 0.0f);
+				SpriteBatch.DrawString (m_oFont, sTexte, vPosition, new Color (this.Color.R, this.Color.G, this.Color.B, (byte)this.Alpha), m_fAngle, vOrigine / this.Scale, this.Scale, this.GetRenderEffect (), 0.0f);
 			}
 			SpriteBatch.End ();
 		}

@@ -137,7 +137,8 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D
             }
 
             // SpriteBatch rotates around the origin and draws it at the given position, so the
-            // position is moved by the same offset to keep the unrotated image in place.
+            // position is moved by the same offset to keep the unrotated image in place. The
+            // origin is given to SpriteBatch in texture pixels, that is the offset over Scale.
             Vector2 vCenter = new Vector2(WidthF / 2f, HeightF / 2f);
 
             if (RotationCenter != null)
@@ -149,11 +150,6 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D
 
             vVec2Position.X += vCenter.X;
             vVec2Position.Y += vCenter.Y;
-
-            // This compensates for scaling about the origin. vCenter is in texture space and
-            // WidthF is already scaled, so this term uses scale twice.
-            vVec2Position.X += (WidthF / 2f) * (Scale - 1);
-            vVec2Position.Y += (HeightF / 2f) * (Scale - 1);
              
             // Begin
             SpriteBatch.Begin(Effect != null ? SpriteSortMode.Immediate : SpriteSortMode.Deferred, BlendState.AlphaBlend);
@@ -167,14 +163,14 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D
                     // begin pass
                     tPass.Apply();
                     SpriteBatch.Draw(m_oTexture, vVec2Position, m_oTextureRectangle, new Color(Color.R, Color.G, Color.B,
-                                     (byte)Alpha), m_fAngle, vCenter, Scale, GetRenderEffect(), 0.0f);
+                                     (byte)Alpha), m_fAngle, vCenter / Scale, Scale, GetRenderEffect(), 0.0f);
                     // End pass
                 }
             }
             else
             {
                 SpriteBatch.Draw(m_oTexture, vVec2Position, m_oTextureRectangle, new Color(Color.R, Color.G, Color.B,
-                                  (byte)Alpha), m_fAngle, vCenter, Scale, GetRenderEffect(), 0.0f);
+                                  (byte)Alpha), m_fAngle, vCenter / Scale, Scale, GetRenderEffect(), 0.0f);
             }
             
             // End

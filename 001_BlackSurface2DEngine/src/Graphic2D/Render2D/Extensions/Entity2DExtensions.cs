@@ -80,6 +80,14 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D.Extensions
         }
 
         /// <summary>
+        /// Fade entity from 0 alpha to p_iAlpha, looping for ever when p_bLoop
+        /// </summary>
+        public static Process2DFade Fade(this Entity2D p_oEntity, int p_iAlpha, float p_fTime, bool p_bLoop, bool p_bInvertAtLoop)
+        {
+            return Fade(p_oEntity, p_iAlpha, p_fTime, p_bLoop, p_bInvertAtLoop, null);
+        }
+
+        /// <summary>
         /// Rotate the entity of p_fAngle
         /// </summary>
         /// <param name="p_oEntity">the entity</param>
@@ -167,6 +175,14 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D.Extensions
             p_oEntity.Screen.Process2DStart(oProcess);
 
             return oProcess;
+        }
+
+        /// <summary>
+        /// Add translation movment to the entity, looping for ever when p_bLoop
+        /// </summary>
+        public static Process2DTranslation Translation(this Entity2D p_oEntity, Vector2 p_vMouvement, float p_fTime, bool p_bLoop)
+        {
+            return Translation(p_oEntity, p_vMouvement, p_fTime, p_bLoop, false, null);
         }
     }
 }

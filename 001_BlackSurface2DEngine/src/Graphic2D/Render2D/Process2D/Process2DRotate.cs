@@ -11,6 +11,14 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D.Process2D
         private float m_fRotateInfo;
 
         /// <summary>
+        /// Constructeur de la classe, sans inversion, en boucle infinie si p_bLoop.
+        /// </summary>
+        public Process2DRotate(Entity2D p_oObject, float p_fAngle, int p_fTime, bool p_bLoop)
+            : this(p_oObject, p_fAngle, p_fTime, p_bLoop, false, null)
+        {
+        }
+
+        /// <summary>
         /// Constructeur de la classe.
         /// </summary>
         /// <param name="p_oObject">Référence de l'entité</param>

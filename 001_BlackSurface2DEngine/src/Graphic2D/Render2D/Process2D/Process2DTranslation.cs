@@ -11,6 +11,14 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D.Process2D
         private Vector2 m_vTranslateInfo;
 
         /// <summary>
+        /// Constructeur de la classe, sans inversion, en boucle infinie si p_bLoop.
+        /// </summary>
+        public Process2DTranslation(Entity2D p_oObject, Vector2 p_vMouvement, float p_fTime, bool p_bLoop)
+            : this(p_oObject, p_vMouvement, p_fTime, p_bLoop, false, null)
+        {
+        }
+
+        /// <summary>
         /// Constructeur de la classe.
         /// </summary>
         /// <param name="p_oObject">Référence de l'entité</param>
