@@ -240,8 +240,8 @@ namespace SpriteAnimator
                 return;
             }
 
-            // SaveAnimation finds the sequence by m_sCurrentEdit, not txtIdent, and stores frames
-            // and type only; the typed name is checked above but not written.
+            // SaveAnimation finds the sequence by m_sCurrentEdit and stores the typed name, frames
+            // and type.
             SaveAnimation();
 
             //Reload
@@ -522,6 +522,7 @@ namespace SpriteAnimator
             if (oSeq == null)
                 return;
 
+            oSeq.Name = txtIdent.Text;
             oSeq.FramesIndexes.Clear();
             oSeq.Type = rbListe.Checked ? SpriteAnimationType.List : SpriteAnimationType.Range;
             foreach(int iIndex in picAnimation.Animation)

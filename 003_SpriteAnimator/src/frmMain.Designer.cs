@@ -379,7 +379,7 @@ namespace SpriteAnimator
       this.cmdLast.ImageTransparentColor = System.Drawing.Color.Magenta;
       this.cmdLast.Name = "cmdLast";
       this.cmdLast.Size = new System.Drawing.Size(43, 36);
-      this.cmdLast.ToolTipText = "Allez à la frame suivante";
+      this.cmdLast.ToolTipText = "Allez à la frame précédente";
       this.cmdLast.Click += new System.EventHandler(this.cmdLast_Click);
       // 
       // cmdStop

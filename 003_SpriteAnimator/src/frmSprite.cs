@@ -259,6 +259,7 @@ namespace SpriteAnimator
         private void mnuLoopActif_Click(object sender, EventArgs e)
         {
             m_bLoopMode = !m_bLoopMode;
+            mnuLoopActif.Checked = m_bLoopMode;
 
             if (m_bLoopMode)
             {

@@ -20,7 +20,7 @@ namespace SpriteAnimator
             this.m_oZones.Name = p_sTitle;
             // The background is stored as an ARGB integer string, defaulting to CornflowerBlue. A
             // non-numeric value makes Convert.ToInt32 throw.
-            this.m_oZones.BackColor = Color.FromArgb(Convert.ToInt32(Utils.GetRegistryValue("BackColor", Color.CornflowerBlue.ToArgb().ToString(), "Software\\CodePlex\\Sprite Animator")));
+            this.SetBackground(Color.FromArgb(Convert.ToInt32(Utils.GetRegistryValue("BackColor", Color.CornflowerBlue.ToArgb().ToString(), "Software\\CodePlex\\Sprite Animator"))));
             // Only "1" turns the outline on.
             this.chkCadre.Checked = Utils.GetRegistryValue("SpriteRectangle", "1", "Software\\CodePlex\\Sprite Animator").Equals("1");
             // Values read at start-up do not count as changes.
@@ -69,6 +69,11 @@ namespace SpriteAnimator
                     this.SetModify(true);
                 }
             }
+        }
+
+        private void cmdReload_Click(object sender, EventArgs e)
+        {
+            this.SetBackground(Color.CornflowerBlue);
         }
 
         private void cmdColor_Click(object sender, EventArgs e)
@@ -318,6 +323,7 @@ namespace SpriteAnimator
             this.m_oZones.Load(p_sPath);
             // A clone, so the picture box and the model own separate images.
             this.picTexture.Image = (Image)this.m_oZones.Texture.Clone();
+            this.SetBackground(this.m_oZones.BackColor);
             this.PopulateZones();
             // A freshly loaded file counts as unmodified.
             this.m_bSave = false;
@@ -604,6 +610,7 @@ namespace SpriteAnimator
             this.cmdReload.TabIndex = 4;
             this.tltMain.SetToolTip(this.cmdReload, "Réinitialiser la couleur de fond");
             this.cmdReload.UseVisualStyleBackColor = true;
+            this.cmdReload.Click += new System.EventHandler(this.cmdReload_Click);
             // 
             // frmZoneTexture
             // 

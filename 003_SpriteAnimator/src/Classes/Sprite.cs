@@ -95,10 +95,11 @@ namespace SpriteAnimator.Classes
                 }
                 Sequences.Add(sq);
             }
-            // Read the texture
+            // Read the texture, copied since an image read from a stream needs that stream open
             using (FileStream ifsImage = new FileStream(Path.Combine(Path.GetDirectoryName(p_sPath), Path.GetFileNameWithoutExtension(p_sPath) + ".png"), FileMode.Open))
+            using (Image oImage = Image.FromStream(ifsImage))
             {
-                Texture = Image.FromStream(ifsImage);
+                Texture = new Bitmap(oImage);
             }
             // FilePath is set only after every part has loaded, so a failed load never records the
             // new path.
@@ -116,7 +117,7 @@ namespace SpriteAnimator.Classes
             StringBuilder sbDef = new StringBuilder();
             // The folder and file name are joined by plain concatenation, so a trailing backslash
             // is ensured first. For example, "C:\sprites" and "hero" give
-            // "C:\sprites\hero.ixrorex".
+            // "C:\sprites\hero.n2d".
             if (p_sPath[p_sPath.Length - 1] != '\\')
             {
                 p_sPath += "\\";
@@ -165,11 +166,11 @@ namespace SpriteAnimator.Classes
             sbDef.Append("</definition>");
             // The definition and the image share a base name because Load finds the PNG from the
             // definition's name.
-            File.WriteAllText(p_sPath + p_sFileNoExt + ".ixrorex", sbDef.ToString(), Encoding.UTF8);
+            File.WriteAllText(p_sPath + p_sFileNoExt + ".n2d", sbDef.ToString(), Encoding.UTF8);
             Texture.Save(p_sPath + p_sFileNoExt + ".png", ImageFormat.Png);
             // Name and FilePath change only after both files are written.
             Name = p_sFileNoExt;
-            FilePath = p_sPath + p_sFileNoExt + ".ixrorex";
+            FilePath = p_sPath + p_sFileNoExt + ".n2d";
         }
 
         /// <summary>

@@ -5,6 +5,7 @@ using System.Text;
 using System.Xml;
 using System.IO;
 using System.Drawing.Imaging;
+using System.Security;
 
 namespace SpriteAnimator.Classes
 {
@@ -79,11 +80,11 @@ namespace SpriteAnimator.Classes
             using (FileStream fs = new FileStream(
                 Path.Combine(Path.GetDirectoryName(p_sPath), Path.GetFileNameWithoutExtension(p_sPath) + ".png")
                 , FileMode.Open))
+            using (Image image = Image.FromStream(fs))
             {
-                // Image.FromStream keeps the image tied to the stream, but the stream is closed
-                // when this using block ends; GDI+ may need it open later when the image is drawn
-                // or saved.
-                Texture = Image.FromStream(fs);
+                // Image.FromStream keeps the image tied to the stream, which is closed when this
+                // using block ends: the texture is a copy that needs no stream.
+                Texture = new Bitmap(image);
                 FilePath = p_sPath;
             }
         }
@@ -106,7 +107,7 @@ namespace SpriteAnimator.Classes
             {
                 // The id goes into the attribute unescaped, so a quote, ampersand or '<' in a zone
                 // name makes the file unreadable by Load.
-                xml.Append("\t<zone id=\"" + zone.Key + "\" x=\"" + zone.Value.X.ToString() + "\" y=\"" + zone.Value.Y.ToString() + "\" width=\"" + zone.Value.Width.ToString() + "\" height=\"" + zone.Value.Height.ToString() + "\" />\n");
+                xml.Append("\t<zone id=\"" + SecurityElement.Escape(zone.Key) + "\" x=\"" + zone.Value.X.ToString() + "\" y=\"" + zone.Value.Y.ToString() + "\" width=\"" + zone.Value.Width.ToString() + "\" height=\"" + zone.Value.Height.ToString() + "\" />\n");
             }
 
             xml.Append("</definition>");

@@ -1,0 +1,11 @@
+namespace SpriteAnimator.Classes
+{
+    /// <summary>
+    /// Type de document créé par Nouveau.
+    /// </summary>
+    public enum ProjectType
+    {
+        Sprite,
+        Texture
+    }
+}
