@@ -20,7 +20,7 @@ namespace SpriteAnimator
             this.cmdOk = new System.Windows.Forms.Button();
             this.SuspendLayout();
             this.lblAbout.Location = new System.Drawing.Point(12, 12);
-            this.lblAbout.Size = new System.Drawing.Size(300, 80);
+            this.lblAbout.Size = new System.Drawing.Size(300, 85);
             this.cmdOk.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.cmdOk.Location = new System.Drawing.Point(237, 100);
             this.cmdOk.Size = new System.Drawing.Size(75, 25);

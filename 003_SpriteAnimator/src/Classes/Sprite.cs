@@ -115,12 +115,12 @@ namespace SpriteAnimator.Classes
         public void Save(string p_sPath, string p_sFileNoExt)
         {
             StringBuilder sbDef = new StringBuilder();
-            // The folder and file name are joined by plain concatenation, so a trailing backslash
-            // is ensured first. For example, "C:\sprites" and "hero" give
-            // "C:\sprites\hero.n2d".
-            if (p_sPath[p_sPath.Length - 1] != '\\')
+            // The folder and file name are joined by plain concatenation, so a trailing separator
+            // is ensured first (the image writer maps none). For example, "C:\sprites" and "hero"
+            // give "C:\sprites\hero.n2d".
+            if (p_sPath[p_sPath.Length - 1] != Path.DirectorySeparatorChar)
             {
-                p_sPath += "\\";
+                p_sPath += Path.DirectorySeparatorChar;
             }
             sbDef.Append("<?xml version=\"1.0\" encoding=\"utf-8\" ?>\n");
             // ToArgb packs alpha, red, green and blue into one int, and Load reads it back with

@@ -95,9 +95,9 @@ namespace SpriteAnimator.Classes
 
             // Adds the trailing separator because the file names are joined to the path by plain
             // concatenation.
-            if (p_sPath[p_sPath.Length - 1] != '\\')
+            if (p_sPath[p_sPath.Length - 1] != Path.DirectorySeparatorChar)
             {
-                p_sPath += '\\';
+                p_sPath += Path.DirectorySeparatorChar;
             }
 
             xml.Append("<?xml version=\"1.0\" encoding=\"utf-8\" ?>\n");
