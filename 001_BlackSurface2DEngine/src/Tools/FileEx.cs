@@ -240,9 +240,8 @@ namespace Black.Surface2DEngine.Tools
         /// <returns>Un bool.</returns>
         public Boolean ReadBool()
         {
-            // Marshal.SizeOf of Boolean is 4, but WriteBool writes one byte, so a file written by
-            // WriteBool cannot be read back in step by ReadBool.
-            Byte[] arrayByte = new Byte[Marshal.SizeOf(typeof(Boolean))];
+            // One byte, as WriteBool writes it (Marshal.SizeOf of Boolean is 4).
+            Byte[] arrayByte = new Byte[sizeof(Boolean)];
 
             if (m_oStream == null)
             {
@@ -253,7 +252,7 @@ namespace Black.Surface2DEngine.Tools
                 throw new Exception("Le fichier est en mode écriture.");
             }
 
-            m_oStream.Read(arrayByte, 0, Marshal.SizeOf(typeof(Boolean)));
+            m_oStream.Read(arrayByte, 0, sizeof(Boolean));
             return BitConverter.ToBoolean(arrayByte, 0);
         }
 

@@ -92,6 +92,9 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D
         {
             // Word wrap runs only when enabled, a font is set and the text is non-empty; otherwise
             // the text is left as it is and only the size is rebuilt.
+            // The marks of an earlier wrap become spaces again, so a new width, font or turning
+            // wrap off starts from the words as they were set.
+            m_sTexte = m_sTexte.Replace("¤", " ");
             if (m_bBreakLine && m_oFont != null && m_sTexte.Length > 0)
             {
                 string[] sWordList;
@@ -242,9 +245,8 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D
 		public bool BreakLine
 		{
 			get { return m_bBreakLine; }
-			// Each setter re-runs wrapping on the stored text. Markers already inserted are
-			// treated as parts of words, so turning wrap off does not remove them; only Draw
-			// ignores them.
+			// Each setter re-runs wrapping on the stored text, from the words without the markers
+			// of an earlier wrap.
 			set { m_bBreakLine = value; DefineBreakLine(); }
 		}
 		/// <summary>

@@ -6,7 +6,7 @@ namespace Black.Surface2DEngine.Pipeline.Texture2DZone
     /// <summary>
     /// Classe du parser permettant de chargé une source de génération d'objet.
     /// </summary>
-    [ContentImporter(".n2r", DisplayName = " Sprite2D Zone", DefaultProcessor = "Zone2DProcessor")]
+    [ContentImporter(".n2t", DisplayName = " Sprite2D Zone", DefaultProcessor = "Zone2DProcessor")]
     public class Zone2DImporter : ContentImporter<Texture2DDef>
     {
         #region Fonction(s)

@@ -91,7 +91,7 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D.Process2D
         {
             m_bProcess = false;
             if (ProcessEnd != null)
-                ProcessEnd(this, new Process2DArgs(m_oEntity, false, m_bManualEnd));
+                ProcessEnd(this, new Process2DArgs(m_oEntity, true, m_bManualEnd));
         }
 
         #endregion

@@ -47,8 +47,8 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D.Process2D
         public Process2DText(Entity2DText p_oObject, Single p_fTime, Effect2DText p_eMethod, Boolean p_bLoop, int? p_iLoopOccurs)
             : base(p_oObject, p_bLoop, false, p_iLoopOccurs)
         {
-            // Time is in the same unit as the p_fTime given to Update; what it means depends on
-            // the method, see UpdateMethodInterval.
+            // Time is in the same unit as the p_fTime given to Update: the whole display time,
+            // which the Interval method shares out between the characters.
             m_fAffichageTime = p_fTime;
             m_sText = String.Empty;
             m_iChar = 0;
@@ -113,7 +113,6 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D.Process2D
             m_sText = ((Entity2DText)(m_oEntity)).TextRestrict;
             m_iChar = 0;
             m_fMaxChars = ((Entity2DText)(m_oEntity)).Text.Length;
-            // m_fInterval is set here but the methods below do not read it.
             m_fInterval = m_fAffichageTime / Convert.ToSingle(((Entity2DText)(m_oEntity)).Text.Length + 1);
             ((Entity2DText)(m_oEntity)).TextRestrict = String.Empty;
             m_fTimeInterval = 0F;
@@ -164,7 +163,7 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D.Process2D
             }
             
             // J'ajoute une lettre si le temps entre est passé.
-            if (m_fTimeInterval >= m_fAffichageTime)
+            if (m_fTimeInterval >= m_fInterval)
             {
                 // Message : 16 aout 2008.
                 // Message : J'ajoute le saut de ligne.
