@@ -355,15 +355,16 @@ namespace Black.Surface2DEngine.Graphic2D
 		public T GetRessource< T >( string p_sPath )
 		{
 			// Keys are lower-cased, so "Hero" and "hero" share one cache entry.
-			p_sPath = p_sPath.ToLower();
+			string sKey = p_sPath.ToLower();
 
-			if( m_oRessources.ContainsKey( p_sPath ) )
+			if( m_oRessources.ContainsKey( sKey ) )
 			{
-				return ( T )m_oRessources[p_sPath];
+				return ( T )m_oRessources[sKey];
 			}
 
-			// Falls back to a local load only when the engine-level cache returns null.
-			T Ressource = m_oContext.GetRessource< T >( p_sPath );
+			// Falls back to a local load only when the engine-level cache returns null; the load
+			// takes the path as given, since content file names may be case-sensitive.
+			T Ressource = m_oContext.GetRessource< T >( sKey );
 			if( Ressource == null )
 			{
 				Ressource = LoadRessource< T >( p_sPath );
