@@ -186,7 +186,7 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D
 
             // Each entity opens and closes its own sprite batch, so all tiles share one blend
             // state and one effect setting.
-            this.SpriteBatch.Begin(this.Effect != null ? SpriteSortMode.Immediate : SpriteSortMode.Deferred, BlendState.AlphaBlend);
+            this.SpriteBatch.Begin(this.Effect != null ? SpriteSortMode.Immediate : SpriteSortMode.Deferred, BlendState.NonPremultiplied);
 
             if (this.Effect != null)
             {

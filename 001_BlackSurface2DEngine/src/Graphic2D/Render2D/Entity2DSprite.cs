@@ -257,7 +257,7 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D
 
             // Each sprite opens and closes its own batch, so Deferred sorting applies only within
             // this one draw.
-            SpriteBatch.Begin(Effect != null ? SpriteSortMode.Immediate : SpriteSortMode.Deferred, BlendState.AlphaBlend);
+            SpriteBatch.Begin(Effect != null ? SpriteSortMode.Immediate : SpriteSortMode.Deferred, BlendState.NonPremultiplied);
             if (Effect != null)
             {
                 foreach (EffectPass oPass in Effect.CurrentTechnique.Passes)

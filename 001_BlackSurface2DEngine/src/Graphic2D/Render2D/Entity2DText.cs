@@ -219,7 +219,7 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D
 			if (m_bBreakLine) { sTexte = sTexte.Replace("¤", "\n"); }
 			else { sTexte = sTexte.Replace("¤", string.Empty); }
 			// DRAW.
-			SpriteBatch.Begin(Effect != null ? SpriteSortMode.Immediate : SpriteSortMode.Deferred, BlendState.AlphaBlend);
+			SpriteBatch.Begin(Effect != null ? SpriteSortMode.Immediate : SpriteSortMode.Deferred, BlendState.NonPremultiplied);
 			if (Effect != null) 
 			{
 				// Each pass of the effect draws the whole string once, so a technique with n

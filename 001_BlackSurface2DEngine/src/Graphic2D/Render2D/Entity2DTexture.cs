@@ -151,8 +151,8 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D
             vVec2Position.X += vCenter.X;
             vVec2Position.Y += vCenter.Y;
              
-            // Begin
-            SpriteBatch.Begin(Effect != null ? SpriteSortMode.Immediate : SpriteSortMode.Deferred, BlendState.AlphaBlend);
+            // Begin: straight (not premultiplied) alpha, as XNA 3.1's AlphaBlend, so Alpha fades
+            SpriteBatch.Begin(Effect != null ? SpriteSortMode.Immediate : SpriteSortMode.Deferred, BlendState.NonPremultiplied);
             
             // Each effect pass redraws the sprite inside the same batch.
             if (Effect != null)
