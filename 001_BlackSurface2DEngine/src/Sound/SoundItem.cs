@@ -138,7 +138,9 @@ namespace Black.Surface2DEngine.Sound
             // that name wins.
             foreach (SoundBank soundB in m_oSounds)
             {
-                oCue = soundB.GetCue(p_sName);
+                // GetCue throws for a name that the bank does not hold.
+                try { oCue = soundB.GetCue(p_sName); }
+                catch (ArgumentException) { continue; }
                 if (oCue != null)
                     break;
             }
