@@ -42,7 +42,6 @@ namespace SpriteAnimator.Controls
             m_bRangeMode = false;
             m_iSelectedIndex = -1;
             m_iFirstVisible = 0;
-            m_oAnimation = new List<int>();
             Frames = new List<Rectangle>();
             DoubleBuffered = true;
         }
