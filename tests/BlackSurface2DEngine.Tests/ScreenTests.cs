@@ -137,10 +137,23 @@ namespace Black.Surface2DEngine.Tests
         {
             m_oHost.Invoke(oGame =>
             {
+                // As a game starts: the loading screen, then a first screen that loads slowly.
+                GatedScreen.Gate.Reset();
                 RecordingScreen oLoading = oGame.Engine.CreateScreenLoading<RecordingScreen>();
-                oGame.WaitLoaded(oLoading);
+                GatedScreen oFirst = oGame.Engine.CreateScreen<GatedScreen>(true);
                 try
                 {
+                    oGame.WaitLoaded(oLoading);
+                    Frames(oGame, 3);
+                    Assert.Equal(ScreenState.Open, oLoading.State);
+                    Assert.True(oLoading.Updates > 0);
+                    GatedScreen.Gate.Set();
+                    oGame.WaitLoaded(oFirst);
+                    Frames(oGame, 3);
+                    Assert.Equal(new[] { "opening", "open", "closing", "close" }, oLoading.Events);
+                    oFirst.Close();
+                    Frames(oGame, 2);
+
                     foreach (bool bAlways in new[] { true, false })
                     {
                         oGame.Engine.AlwaysShowLoad = bAlways;
@@ -211,9 +224,20 @@ namespace Black.Surface2DEngine.Tests
                 Assert.All(oPixels.Take(TestGame.Width * 40), c => Assert.Equal(Color.Black, c));
 
                 oGame.Engine.Debug = true;
-                oPixels = oGame.DrawToPixels();
-                Assert.Contains(oPixels.Take(TestGame.Width * 40), c => c.R > 200);
+                int iOverlay = oGame.DrawToPixels().Take(TestGame.Width * 40).Count(c => c.R > 200);
                 oGame.Engine.DebugData.Clear();
+
+                // The same line in the same font drawn by a text entity: the overlay lights about
+                // as many pixels, where glyphs drawn as blocks light several times more.
+                Screen oScreen = oGame.Engine.CreateScreen<Screen>(true);
+                oGame.WaitLoaded(oScreen);
+                oGame.Engine.Update(16);
+                Entity2DText oText = oScreen.Entity2DCreate<Entity2DText>(10, 10);
+                oText.Font = oScreen.GetRessource<SpriteFont>("DebugFont");
+                oText.Text = "FPS 60 FPS 60 FPS 60";
+                int iText = oGame.DrawToPixels().Take(TestGame.Width * 40).Count(c => c.R > 200);
+                Assert.True(iText > 0);
+                Assert.InRange(iOverlay, iText * 4 / 5, iText * 5 / 4);
 
                 oGame.Engine.FpsMode = FpsMode.Fps30;
                 Assert.Equal(333333, oGame.TargetElapsedTime.Ticks);

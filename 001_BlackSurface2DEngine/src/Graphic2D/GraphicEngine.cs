@@ -481,8 +481,8 @@ namespace Black.Surface2DEngine.Graphic2D
                         }
                         
                         // Uses its own Begin/End pair, so screens must have ended their own batch
-                        // before Draw reaches this point.
-                        SpriteBatch.Begin();
+                        // before Draw reaches this point. Straight alpha, as the entities blend.
+                        SpriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
                         // Debug texture.
                         SpriteBatch.DrawString(m_oDebugTexture, sbBuilder, new Vector2(10F, 10F), Color.White);
                         SpriteBatch.End();
@@ -604,7 +604,8 @@ namespace Black.Surface2DEngine.Graphic2D
             if (m_oScreenLoading != null)
             {
                 // Les écrans se sont fini de charger je le ferme.
-                if (m_oScreenLoading.State != ScreenState.Close && m_oScreenLoading.State != ScreenState.Load && m_oScreenLoading.State != ScreenState.Closing)
+                if (m_oScreenLoading.State != ScreenState.Close && m_oScreenLoading.State != ScreenState.Load && m_oScreenLoading.State != ScreenState.Closing
+                    && (m_oScreenLoading.State != ScreenState.None || bScreenLoaded == false || (oTemporaryScreens.Count > 0 && m_bAlwaysShowLoad == false)))
                 {
                     // The visible loading screen is closed once nothing is loading, or right away
                     // when AlwaysShowLoad is false.
@@ -620,7 +621,8 @@ namespace Black.Surface2DEngine.Graphic2D
                     // screen is active.
                     if (oTemporaryScreens.Count < 1 || m_bAlwaysShowLoad == true)
                     {
-                        if (m_oScreenLoading.State == ScreenState.Close)
+                        // A loading screen that has loaded and was never opened (None) opens as a closed one.
+                        if (m_oScreenLoading.State == ScreenState.Close || m_oScreenLoading.State == ScreenState.None)
                         {
                             if (bScreenLoaded == true)
                             {
