@@ -17,7 +17,7 @@ namespace Black.Surface2DEngine.Tests
             m_oHost = p_oHost;
         }
 
-        private static Screen OpenScreen(TestGame p_oGame)
+        internal static Screen OpenScreen(TestGame p_oGame)
         {
             p_oGame.Engine.BackColor = Color.Black;
             Screen oScreen = p_oGame.Engine.CreateScreen<Screen>(true);

@@ -229,9 +229,7 @@ namespace Black.Surface2DEngine.Tests
 
                 // The same line in the same font drawn by a text entity: the overlay lights about
                 // as many pixels, where glyphs drawn as blocks light several times more.
-                Screen oScreen = oGame.Engine.CreateScreen<Screen>(true);
-                oGame.WaitLoaded(oScreen);
-                oGame.Engine.Update(16);
+                Screen oScreen = EntityTests.OpenScreen(oGame);
                 Entity2DText oText = oScreen.Entity2DCreate<Entity2DText>(10, 10);
                 oText.Font = oScreen.GetRessource<SpriteFont>("DebugFont");
                 oText.Text = "FPS 60 FPS 60 FPS 60";

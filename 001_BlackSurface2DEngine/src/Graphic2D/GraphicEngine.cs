@@ -603,9 +603,12 @@ namespace Black.Surface2DEngine.Graphic2D
             // Mise à jour de l'écran de chargement
             if (m_oScreenLoading != null)
             {
+                // The loading screen may show: AlwaysShowLoad, or no other screen active.
+                bool bShowLoading = oTemporaryScreens.Count < 1 || m_bAlwaysShowLoad == true;
+
                 // Les écrans se sont fini de charger je le ferme.
                 if (m_oScreenLoading.State != ScreenState.Close && m_oScreenLoading.State != ScreenState.Load && m_oScreenLoading.State != ScreenState.Closing
-                    && (m_oScreenLoading.State != ScreenState.None || bScreenLoaded == false || (oTemporaryScreens.Count > 0 && m_bAlwaysShowLoad == false)))
+                    && (m_oScreenLoading.State != ScreenState.None || bScreenLoaded == false || bShowLoading == false))
                 {
                     // The visible loading screen is closed once nothing is loading, or right away
                     // when AlwaysShowLoad is false.
@@ -619,7 +622,7 @@ namespace Black.Surface2DEngine.Graphic2D
                 {
                     // With AlwaysShowLoad false, the loading screen only reopens when no other
                     // screen is active.
-                    if (oTemporaryScreens.Count < 1 || m_bAlwaysShowLoad == true)
+                    if (bShowLoading)
                     {
                         // A loading screen that has loaded and was never opened (None) opens as a closed one.
                         if (m_oScreenLoading.State == ScreenState.Close || m_oScreenLoading.State == ScreenState.None)
