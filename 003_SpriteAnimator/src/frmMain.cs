@@ -103,9 +103,9 @@ namespace SpriteAnimator
           {
             string sType;
             sType = Path.GetExtension(dlgOpen.FileName);
-            // Equals is ordinal and case-sensitive, so only the exact ".n2t" opens a texture zone.
-            // Every other extension the dialog lets through opens as a sprite.
-            if (sType.Equals(".n2t"))
+            // ".n2t" in any letter case opens a texture zone. Every other extension the dialog
+            // lets through opens as a sprite.
+            if (sType.Equals(".n2t", StringComparison.OrdinalIgnoreCase))
               CreerTextureMDI(Path.GetFileNameWithoutExtension((dlgOpen.FileName)), dlgOpen.FileName);
             else
               CreerSrpiteMDI(Path.GetFileNameWithoutExtension((dlgOpen.FileName)), dlgOpen.FileName);

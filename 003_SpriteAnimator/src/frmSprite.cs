@@ -800,7 +800,8 @@ namespace SpriteAnimator
             if (m_bSave)
             {
                 DialogResult dResult = MessageBox.Show(this, "Des modifications ont été apporté, voulez-vous les enregistrer ?", "Sprite", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Asterisk);
-                // Cancel keeps the form open. Yes saves to the existing path when there is one.
+                // Cancel keeps the form open. Yes saves to the existing path when there is one,
+                // and a save that did not happen keeps the form open.
                 if (dResult == DialogResult.Cancel)
                 {
                     e.Cancel = true;
@@ -808,6 +809,7 @@ namespace SpriteAnimator
                 else if (dResult == DialogResult.Yes)
                 {
                     Save(false);
+                    e.Cancel = m_bSave;
                 }
             }
         }

@@ -142,7 +142,8 @@ namespace SpriteAnimator
         {
             if (this.m_bSave)
             {
-                // Yes saves to the known path. Cancel keeps the form open.
+                // Yes saves to the known path, and a save that did not happen keeps the form open.
+                // Cancel keeps the form open.
                 DialogResult dialogResult = MessageBox.Show(this, "Des modifications ont été apporté, voulez-vous les enregistrer ?", "Zone", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Asterisk);
                 if (dialogResult == DialogResult.Cancel)
                 {
@@ -152,6 +153,7 @@ namespace SpriteAnimator
                 if (dialogResult == DialogResult.Yes)
                 {
                     this.Save(false);
+                    e.Cancel = this.m_bSave;
                 }
             }
         }

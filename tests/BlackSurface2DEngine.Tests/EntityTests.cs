@@ -46,6 +46,8 @@ namespace Black.Surface2DEngine.Tests
             {
                 Screen oScreen = OpenScreen(oGame);
                 Entity2DTexture oEntity = oScreen.Entity2DCreate<Entity2DTexture>(100, 100);
+                // Without its texture yet, it draws nothing.
+                Assert.Equal(Color.Black, TestGame.At(oGame.DrawToPixels(), 100, 100));
                 oEntity.Texture = RedBlue(oGame.GraphicsDevice, 40, 20);
                 oEntity.SetAlign(Entity2DAlignHoriz.Center, Entity2DAlignVert.Center);
                 oEntity.Scale = 2f;
@@ -126,6 +128,9 @@ namespace Black.Surface2DEngine.Tests
                 Assert.Equal(Color.Black, TestGame.At(oPixels, 505, 305));
                 oCamera.X += 2000;
                 Assert.DoesNotContain(Color.Red, oGame.DrawToPixels());
+                // Moved into the camera's view through Position, it is drawn there.
+                oEntity.Position = new Vector2(2600, 300);
+                Assert.Equal(Color.Red, TestGame.At(oGame.DrawToPixels(), 505, 355));
             });
         }
 

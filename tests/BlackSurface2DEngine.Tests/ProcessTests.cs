@@ -129,6 +129,16 @@ namespace Black.Surface2DEngine.Tests
                 Assert.True(oArgs[1].IsManualEnd);
                 Assert.Equal(2f, oEntity.Scale, 3);
                 Assert.Same(oEntity, oArgs[1].Entity2D);
+
+                // A loop without an occurrence count ends when asked, and starts what follows.
+                Process2DRotate oTurn = oEntity.Rotate(10, 100, true, false, null);
+                oTurn.Next.Add(new Process2DFade(oEntity, -100, 100, false, false, null));
+                oTurn.ProcessEnd += (s, e) => oArgs.Add(e);
+                Run(oScreen, 2);
+                oTurn.End();
+                Assert.False(oTurn.Process);
+                Assert.True(oArgs[2].IsManualEnd);
+                Assert.NotNull(oScreen.Process2DFind<Process2DFade>(oEntity));
             });
         }
 
@@ -193,6 +203,14 @@ namespace Black.Surface2DEngine.Tests
                 Assert.Equal("abc", oText.Text);
                 Run(oScreen, 7);
                 Assert.Equal("abcdefgh", oText.Text);
+
+                // A wrapped text whose last line is empty ends on its break mark.
+                oText.BreakWidth = 1;
+                oText.BreakLine = true;
+                oText.Text = "ab ";
+                Entity2DTextExtensions.TextProcess(oText, 400, Effect2DText.Interval, false, null);
+                Run(oScreen, 6);
+                Assert.Equal("ab ", oText.Text);
             });
         }
     }

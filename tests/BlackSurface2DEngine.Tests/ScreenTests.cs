@@ -170,6 +170,10 @@ namespace Black.Surface2DEngine.Tests
                         oOther.Close();
                         Frames(oGame, 4);
                         Assert.Equal(ScreenState.Open, oLoading.State);
+                        // It stays shown while the screen loads.
+                        int iEvents = oLoading.Events.Count;
+                        Frames(oGame, 6);
+                        Assert.Equal(iEvents, oLoading.Events.Count);
 
                         GatedScreen.Gate.Set();
                         oGame.WaitLoaded(oSlow);
@@ -196,6 +200,8 @@ namespace Black.Surface2DEngine.Tests
             {
                 Texture2D oSquare = oGame.Engine.LoadRessource<Texture2D>("Square");
                 Assert.Same(oSquare, oGame.Engine.GetRessource<Texture2D>("SQUARE"));
+                // A second load of the same path, as another screen would, gives the same asset.
+                Assert.Same(oSquare, oGame.Engine.LoadRessource<Texture2D>("Square"));
                 Assert.Null(oGame.Engine.GetRessource<Texture2D>("Nothing"));
 
                 Screen oScreen = oGame.Engine.CreateScreen<Screen>(false);

@@ -82,6 +82,28 @@ namespace Black.Surface2DEngine.Tests
             oPixels = m_oGame.DrawToPixels();
             Assert.Equal(Color.Red, TestGame.At(oPixels, 20, 20));
 
+            // Tiles, sprites and texts draw through theirs too.
+            Entity2DRepeat oTiles = oScreen.Entity2DCreate<Entity2DRepeat>(0, 0);
+            oTiles.Texture = oScreen.Square.Texture;
+            oTiles.RepeatFront = true;
+            Entity2DSprite oSprite = oScreen.Entity2DCreate<Entity2DSprite>(300, 10);
+            oSprite.Definition = new Sprite2DDef();
+            oSprite.Definition.Frames.Add(new Rectangle(0, 0, 20, 20));
+            oSprite.Definition.Sequences.Add("a", new List<int> { 0 });
+            oSprite.Texture = oScreen.Square.Texture;
+            oSprite.SetSequence("a", 100);
+            Entity2DText oText = oScreen.Entity2DCreate<Entity2DText>(600, 10);
+            oText.Font = oScreen.GetRessource<SpriteFont>("MasterFont");
+            oText.Text = "HHHH";
+            oTiles.Effect = oSprite.Effect = oText.Effect = oRed;
+            oPixels = m_oGame.DrawToPixels();
+            Assert.Equal(Color.Red, TestGame.At(oPixels, 500, 500));
+            Assert.Equal(Color.Red, TestGame.At(oPixels, 305, 15));
+            Assert.DoesNotContain(oPixels, c => c == Color.White);
+            oScreen.Entity2DRemove(oTiles);
+            oScreen.Entity2DRemove(oSprite);
+            oScreen.Entity2DRemove(oText);
+
             BasicEffect oGreen = (BasicEffect)oRed.Clone();
             oGreen.DiffuseColor = new Vector3(0, 1, 0);
             oScreen.Square.Effect = null;

@@ -106,6 +106,70 @@ namespace SpriteAnimator.Tests
             }
         }
 
+        /// <summary>
+        /// Closes a modified window and answers Yes to saving: with no texture the save cannot
+        /// happen, and the window stays open with its changes.
+        /// </summary>
+        private static void CloseAnsweringYes(Form p_oForm, Action<Color> p_oModify)
+        {
+            // The question, then the message that the texture is missing.
+            int iAsked = 0;
+            Timer oAnswer = new Timer();
+            oAnswer.Interval = 50;
+            oAnswer.Tick += (s, e) =>
+            {
+                foreach (Form oOpen in Application.OpenForms)
+                {
+                    if (oOpen != p_oForm && oOpen.Visible && oOpen.Modal)
+                    {
+                        oOpen.DialogResult = ++iAsked == 1 ? DialogResult.Yes : DialogResult.OK;
+                        break;
+                    }
+                }
+            };
+            p_oForm.Show();
+            p_oModify(Color.DarkRed);
+            oAnswer.Start();
+            p_oForm.Close();
+            oAnswer.Stop();
+            Assert.Equal(2, iAsked);
+            Assert.False(p_oForm.IsDisposed);
+            Assert.True(p_oForm.Visible);
+            Assert.Contains("(Modifié)", p_oForm.Text);
+            p_oForm.Hide();
+        }
+
+        [Fact]
+        public void ClosingAfterASaveThatDidNotHappenKeepsTheWindowOpen()
+        {
+            using (frmSprite oSprite = new frmSprite("s"))
+                CloseAnsweringYes(oSprite, oSprite.SetBackground);
+            using (frmZoneTexture oZones = new frmZoneTexture("z"))
+                CloseAnsweringYes(oZones, oZones.SetBackground);
+        }
+
+        [Fact]
+        public void AnAnimationRenamedInItsEditorIsSavedUnderTheNewName()
+        {
+            SpriteAnimator.Classes.Sprite oSprite = new SpriteAnimator.Classes.Sprite();
+            oSprite.Texture = new Bitmap(8, 8);
+            oSprite.Frames.Add(new Rectangle(0, 0, 8, 8));
+            SpriteAnimator.Classes.SpriteSequence oSequence = new SpriteAnimator.Classes.SpriteSequence("marche");
+            oSequence.FramesIndexes.Add(0);
+            oSprite.Sequences.Add(oSequence);
+            using (frmAnimation oForm = new frmAnimation(oSprite))
+            {
+                Field<ListBox>(oForm, "lstAnim").SelectedIndex = 0;
+                MethodInfo oModify = typeof(frmAnimation).GetMethod("cmdModifier_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+                oModify.Invoke(oForm, new object[] { null, EventArgs.Empty });
+                Field<TextBox>(oForm, "txtIdent").Text = "course";
+                MethodInfo oSave = typeof(frmAnimation).GetMethod("cmdSave_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+                oSave.Invoke(oForm, new object[] { null, EventArgs.Empty });
+                Assert.Equal("course", oSequence.Name);
+                Assert.Same(oSequence, Field<ListBox>(oForm, "lstAnim").Items[0]);
+            }
+        }
+
         [Fact]
         public void ZoneWindowShowsTheFileColourAndItsResetButtonRestoresTheDefault()
         {

@@ -42,9 +42,13 @@ namespace Black.Surface2DEngine.Common
         {
             if (m_oWaitHandles.Count > 0)
             {
-                // Blocks until every job has signalled. WaitHandle.WaitAll accepts at most 64
-                // handles, so more jobs than that between syncs will throw.
-                WaitHandle.WaitAll(m_oWaitHandles.ToArray());
+                // Blocks until every job has signalled, one handle after another (WaitAll takes
+                // at most 64), and releases each handle.
+                foreach (WaitHandle oHandle in m_oWaitHandles)
+                {
+                    oHandle.WaitOne();
+                    oHandle.Dispose();
+                }
                 m_oWaitHandles.Clear();
             }
         }

@@ -522,12 +522,12 @@ namespace Black.Surface2DEngine.Graphic2D
         /// <returns>la ressources chargée.</returns>
         public T LoadRessource<T>(string p_sPath)
         {
-            // The content manager caches by asset name, but the dictionary does not: loading the
-            // same path twice makes Add throw on the duplicate key.
+            // The content manager caches by asset name, so loading the same path again gives the
+            // same asset and the same entry.
             T temp = m_oGlobalContent.Load<T>(p_sPath);
             // Stored in lower case so GetRessource can find it regardless of the case used by the
             // caller.
-            m_oRessources.Add(p_sPath.ToLower(), temp);
+            m_oRessources[p_sPath.ToLower()] = temp;
             return temp;
         }
         
@@ -539,9 +539,9 @@ namespace Black.Surface2DEngine.Graphic2D
         public Sprite2DDef LoadSprite2DDefinition(string p_sPath)
         {
             // Built directly from the path, not through the content pipeline; it shares the same
-            // key space as LoadRessource, so the same path cannot be used by both.
+            // key space as LoadRessource, and a path loaded again replaces its entry.
             Sprite2DDef temp = new Sprite2DDef(p_sPath);
-            m_oRessources.Add(p_sPath.ToLower(), temp);
+            m_oRessources[p_sPath.ToLower()] = temp;
 
             return temp;
         }
@@ -610,9 +610,9 @@ namespace Black.Surface2DEngine.Graphic2D
                 if (m_oScreenLoading.State != ScreenState.Close && m_oScreenLoading.State != ScreenState.Load && m_oScreenLoading.State != ScreenState.Closing
                     && (m_oScreenLoading.State != ScreenState.None || bScreenLoaded == false || bShowLoading == false))
                 {
-                    // The visible loading screen is closed once nothing is loading, or right away
-                    // when AlwaysShowLoad is false.
-                    if (m_bAlwaysShowLoad == false || (m_bAlwaysShowLoad == true && bScreenLoaded == false))
+                    // The visible loading screen is closed once nothing is loading, or when it may
+                    // not show (AlwaysShowLoad false and another screen active).
+                    if (bScreenLoaded == false || bShowLoading == false)
                     {
                         m_oScreenLoading.Close();
                     }

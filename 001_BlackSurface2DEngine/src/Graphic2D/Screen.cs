@@ -124,6 +124,9 @@ namespace Black.Surface2DEngine.Graphic2D
 
 			m_oTimer.Dispose();
 
+			// Releases the render target that the Effect setter made.
+			Effect = null;
+
 			m_oRessources.Clear();
 
 			// Throws when the screen was never given a GraphicEngine, because the local content
@@ -398,10 +401,10 @@ namespace Black.Surface2DEngine.Graphic2D
 			T Ressource = m_oLocalContent.Load< T >( p_sPath );
 
 			// Effects are never cached, so every GetRessource for an Effect loads it again. For
-			// other types, Add throws on a duplicate key if the path is loaded twice directly.
+			// other types, a path loaded again replaces its entry.
 			if( typeof( T ) != typeof( Effect ) )
 			{
-				m_oRessources.Add( p_sPath.ToLower(), Ressource );
+				m_oRessources[p_sPath.ToLower()] = Ressource;
 			}
 
 			return Ressource;

@@ -185,10 +185,9 @@ namespace Black.Surface2DEngine.Tools
                 throw new Exception("Le fichier est en mode écriture.");
             }
 
-            // The byte count returned is ignored; at the end of the file the missing bytes stay
-            // zero and no error is raised. Byte order follows BitConverter, the machine's own
-            // order.
-            m_oStream.Read(arrayByte, 0, Marshal.SizeOf(typeof(Int16)));
+            // A file that ends before the value throws EndOfStreamException. Byte order follows
+            // BitConverter, the machine's own order.
+            m_oStream.ReadExactly(arrayByte, 0, Marshal.SizeOf(typeof(Int16)));
             return BitConverter.ToInt16(arrayByte, 0);
         }
 
@@ -209,7 +208,7 @@ namespace Black.Surface2DEngine.Tools
                 throw new Exception("Le fichier est en mode écriture.");
             }
 
-            m_oStream.Read(arrayByte, 0, Marshal.SizeOf(typeof(Int32)));
+            m_oStream.ReadExactly(arrayByte, 0, Marshal.SizeOf(typeof(Int32)));
             return BitConverter.ToInt32(arrayByte, 0);
         }
 
@@ -230,7 +229,7 @@ namespace Black.Surface2DEngine.Tools
                 throw new Exception("Le fichier est en mode écriture.");
             }
 
-            m_oStream.Read(arrayByte, 0, Marshal.SizeOf(typeof(Int64)));
+            m_oStream.ReadExactly(arrayByte, 0, Marshal.SizeOf(typeof(Int64)));
             return BitConverter.ToInt64(arrayByte, 0);
         }
 
@@ -252,7 +251,7 @@ namespace Black.Surface2DEngine.Tools
                 throw new Exception("Le fichier est en mode écriture.");
             }
 
-            m_oStream.Read(arrayByte, 0, sizeof(Boolean));
+            m_oStream.ReadExactly(arrayByte, 0, sizeof(Boolean));
             return BitConverter.ToBoolean(arrayByte, 0);
         }
 
@@ -273,7 +272,7 @@ namespace Black.Surface2DEngine.Tools
                 throw new Exception("Le fichier est en mode écriture.");
             }
 
-            m_oStream.Read(arrayByte, 0, Marshal.SizeOf(typeof(Single)));
+            m_oStream.ReadExactly(arrayByte, 0, Marshal.SizeOf(typeof(Single)));
             return BitConverter.ToSingle(arrayByte, 0);
         }
 
@@ -294,7 +293,7 @@ namespace Black.Surface2DEngine.Tools
                 throw new Exception("Le fichier est en mode écriture.");
             }
 
-            m_oStream.Read(arrayByte, 0, Marshal.SizeOf(typeof(Double)));
+            m_oStream.ReadExactly(arrayByte, 0, Marshal.SizeOf(typeof(Double)));
             return BitConverter.ToDouble(arrayByte, 0);
         }
 

@@ -105,8 +105,8 @@ namespace Black.Surface2DEngine.Test.Screens
 
                 // récupère la zone du carré du premier process
                 Rectangle oProcessZone = m_oTouchZone1.Zone;
-                // Close takes effect only at the end of the update, so the loop still goes on
-                // through the remaining contacts.
+                // Close takes effect only at the end of the update, so the loop stops at the first
+                // contact that opens a screen.
                 if (oProcessZone.Contains(oTouchPosition))
                 {
                     // affiche le process selectionné
@@ -114,6 +114,7 @@ namespace Black.Surface2DEngine.Test.Screens
 
                     // ferme l'écran courant à la fin de l'update
                     Close();
+                    break;
                 }
                 else
                 {
@@ -128,6 +129,7 @@ namespace Black.Surface2DEngine.Test.Screens
 
                         // ferme l'écran courant à la fin de l'update
                         Close();
+                        break;
                     }
                 }
             }

@@ -146,6 +146,7 @@ namespace Black.Surface2DEngine.Test.Screens
 
                     // ferme l'écran courant à la fin de l'update
                     Close();
+                    break;
                 }
             }
         }

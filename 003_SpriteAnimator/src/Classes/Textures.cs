@@ -105,8 +105,8 @@ namespace SpriteAnimator.Classes
 
             foreach (KeyValuePair<String, Rectangle> zone in Zones)
             {
-                // The id goes into the attribute unescaped, so a quote, ampersand or '<' in a zone
-                // name makes the file unreadable by Load.
+                // The id is escaped, so a quote, ampersand or '<' in a zone name reads back as it
+                // was.
                 xml.Append("\t<zone id=\"" + SecurityElement.Escape(zone.Key) + "\" x=\"" + zone.Value.X.ToString() + "\" y=\"" + zone.Value.Y.ToString() + "\" width=\"" + zone.Value.Width.ToString() + "\" height=\"" + zone.Value.Height.ToString() + "\" />\n");
             }
 

@@ -62,12 +62,12 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D
         /// <param name="p_vPosition">the position how want to  set to this entity2d</param>
         public Entity2D(Screen p_oContainer, Vector2 p_vPosition)
         {
-            // Position is written after InitVariables without recalculating, so Zone keeps its
-            // origin-based value until X, Y or the size is set again.
+            // Position is written after InitVariables, so Zone is rebuilt from it.
             InitVariables(p_oContainer);
 
             m_fPosX = p_vPosition.X;
             m_fPosY = p_vPosition.Y;
+            CalculateZone();
         }
 
         /// <summary>
@@ -82,6 +82,7 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D
 
             m_fPosX = p_fPosX;
             m_fPosY = p_fPosY;
+            CalculateZone();
         }
 
 
@@ -445,6 +446,7 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D
             set {
                 m_fPosX = value.X;
                 m_fPosY = value.Y;
+                CalculateZone();
             }
         }
 
@@ -578,7 +580,7 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D
             get{
                 return m_fPosX;
             }
-            // X and Y rebuild Zone, while Position does not.
+            // X, Y and Position rebuild Zone.
             set
             {
                 m_fPosX = value;

@@ -110,9 +110,8 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D
         /// <param name="p_fTime">Temps écoulé depuis la dernière mise à jour</param>
         public override sealed void Draw(float p_fTime)
         {
-            // Draw assumes a texture is set; with a null texture it throws at the size calculation
-            // below.
-            if (!ToRender)
+            // Without a texture there is nothing to draw.
+            if (!ToRender || m_oTexture == null)
                 return;
             // The position is first moved to the top-left corner according to the alignment, then
             // moved by half the size, because the sprite is drawn around its centre.

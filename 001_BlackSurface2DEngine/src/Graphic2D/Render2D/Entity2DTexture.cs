@@ -100,7 +100,8 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D
         /// <param name="p_fTime"> the total time elapsed</param>
         public sealed override void Draw(float p_fTime)
         {
-            if (ToRender == false)
+            // Without a texture there is nothing to draw.
+            if (ToRender == false || m_oTexture == null)
             {
                 return;
             }

@@ -143,8 +143,8 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D.Process2D
             LoopEnd();
 
             // m_iLoopOccurs counts total runs including the first. With 3, the process runs three
-            // times. Null loops forever, and Next and ProcessEnd never fire.
-            if (m_bLoop)
+            // times. Null loops until End is called; only then do Next and ProcessEnd fire.
+            if (m_bLoop && !m_bManualEnd)
             {
                 m_iLoopCount++;
                 if (!m_iLoopOccurs.HasValue || m_iLoopCount < m_iLoopOccurs)

@@ -94,7 +94,7 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D.Process2D
             fAmplitude = m_fAmplitude * fAngle;
             
             // COMPUTE THE NEW VALUE.
-            if (Math.Abs(fTranslate) >= Math.Abs(m_fTranslate))
+            if (fArcTime >= 1.0f)
             {
                 InternalEnd();
                 return;

@@ -171,12 +171,12 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D.Process2D
                 if (m_sText[m_iChar] == '¤')
                 {
                     ((Entity2DText)(m_oEntity)).TextRestrict += "¤";
-                    // The marker and the char after it are added in the same step; a "¤" as the
-                    // last char makes m_sText[m_iChar] throw below.
+                    // The marker and the char after it, if any, are added in the same step.
                     m_iChar++;
                 }
                 
-                ((Entity2DText)(m_oEntity)).TextRestrict += m_sText[m_iChar];
+                if (m_iChar < m_sText.Length)
+                    ((Entity2DText)(m_oEntity)).TextRestrict += m_sText[m_iChar];
                 m_fTimeInterval = 0F;
                 m_iChar++;
             }
