@@ -15,6 +15,15 @@ namespace SpriteAnimator.Tests
             return (T)p_oOwner.GetType().GetField(p_sName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(p_oOwner);
         }
 
+        /// <summary>
+        /// A click on one of the form's buttons, as a hidden form cannot take a real one.
+        /// </summary>
+        private static void Click(Form p_oForm, string p_sButton)
+        {
+            typeof(Button).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(Field<Button>(p_oForm, p_sButton), new object[] { EventArgs.Empty });
+        }
+
         [Fact]
         public void StoryBoardAddsRemovesClearsAndReportsChanges()
         {
@@ -160,11 +169,9 @@ namespace SpriteAnimator.Tests
             using (frmAnimation oForm = new frmAnimation(oSprite))
             {
                 Field<ListBox>(oForm, "lstAnim").SelectedIndex = 0;
-                MethodInfo oModify = typeof(frmAnimation).GetMethod("cmdModifier_Click", BindingFlags.Instance | BindingFlags.NonPublic);
-                oModify.Invoke(oForm, new object[] { null, EventArgs.Empty });
+                Click(oForm, "cmdModifier");
                 Field<TextBox>(oForm, "txtIdent").Text = "course";
-                MethodInfo oSave = typeof(frmAnimation).GetMethod("cmdSave_Click", BindingFlags.Instance | BindingFlags.NonPublic);
-                oSave.Invoke(oForm, new object[] { null, EventArgs.Empty });
+                Click(oForm, "cmdSave");
                 Assert.Equal("course", oSequence.Name);
                 Assert.Same(oSequence, Field<ListBox>(oForm, "lstAnim").Items[0]);
             }
@@ -190,9 +197,7 @@ namespace SpriteAnimator.Tests
                     Assert.Equal(Color.DarkRed.ToArgb(), oTexture.BackColor.ToArgb());
                     Assert.Equal(Color.DarkRed.ToArgb(), oPreview.BackColor.ToArgb());
 
-                    // A click on the button, as the hidden form cannot take a real one.
-                    typeof(Button).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                        .Invoke(Field<Button>(oForm, "cmdReload"), new object[] { EventArgs.Empty });
+                    Click(oForm, "cmdReload");
                     Assert.Equal(Color.CornflowerBlue.ToArgb(), oTexture.BackColor.ToArgb());
                     Assert.Equal(Color.CornflowerBlue.ToArgb(), oPreview.BackColor.ToArgb());
                 }
