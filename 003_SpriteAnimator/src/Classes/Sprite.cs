@@ -96,7 +96,7 @@ namespace SpriteAnimator.Classes
                 Sequences.Add(sq);
             }
             // Read the texture, copied since an image read from a stream needs that stream open
-            using (FileStream ifsImage = new FileStream(Path.Combine(Path.GetDirectoryName(p_sPath), Path.GetFileNameWithoutExtension(p_sPath) + ".png"), FileMode.Open))
+            using (FileStream ifsImage = new FileStream(Path.Combine(Path.GetDirectoryName(p_sPath), Path.GetFileNameWithoutExtension(p_sPath) + ".png"), FileMode.Open, FileAccess.Read))
             using (Image oImage = Image.FromStream(ifsImage))
             {
                 Texture = new Bitmap(oImage);

@@ -79,7 +79,7 @@ namespace SpriteAnimator.Classes
             // image
             using (FileStream fs = new FileStream(
                 Path.Combine(Path.GetDirectoryName(p_sPath), Path.GetFileNameWithoutExtension(p_sPath) + ".png")
-                , FileMode.Open))
+                , FileMode.Open, FileAccess.Read))
             using (Image image = Image.FromStream(fs))
             {
                 // Image.FromStream keeps the image tied to the stream, which is closed when this

@@ -14,13 +14,13 @@ namespace SpriteAnimator.Classes {
         /// <param name="p_sKey">Clé.</param>
         /// <returns>La valeur.</returns>
         public static string GetRegistryValue(string p_sName, string p_sDefaut, string p_sKey) {
-            // Keys are opened and never disposed here, so each call leaves its handle to the
-            // finalizer.
-            RegistryKey keySprite = Registry.CurrentUser.OpenSubKey(p_sKey);
-            if (keySprite != null)
-                return keySprite.GetValue(p_sName, p_sDefaut).ToString();
-            else
-                return p_sDefaut;
+            using (RegistryKey keySprite = Registry.CurrentUser.OpenSubKey(p_sKey))
+            {
+                if (keySprite != null)
+                    return keySprite.GetValue(p_sName, p_sDefaut).ToString();
+                else
+                    return p_sDefaut;
+            }
         }
 
         /// <summary>
@@ -35,14 +35,16 @@ namespace SpriteAnimator.Classes {
             RegistryKey keySprite = Registry.CurrentUser.OpenSubKey(p_sKey, true);
 
             if (keySprite != null)
-                keySprite.SetValue(p_sName, p_sValue);
+                using (keySprite)
+                    keySprite.SetValue(p_sName, p_sValue);
             else {
-                Registry.CurrentUser.CreateSubKey(p_sKey);
-                // CreateSubKey returns a writable key that stays open; this reopens the key and
-                // writes through that second handle.
+                Registry.CurrentUser.CreateSubKey(p_sKey).Dispose();
+                // The key created above is closed; this reopens it and writes through that second
+                // handle.
                 keySprite = Registry.CurrentUser.OpenSubKey(p_sKey, true);
                 if (keySprite != null)
-                    keySprite.SetValue(p_sName, p_sValue);
+                    using (keySprite)
+                        keySprite.SetValue(p_sName, p_sValue);
              }
         }
     }
