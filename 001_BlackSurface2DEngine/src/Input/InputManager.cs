@@ -38,19 +38,19 @@ namespace Black.Surface2DEngine.Input
             }
         }
 
-        public static void SetIntervalGlobal( float p_fInderval )
+        public static void SetIntervalGlobal( float p_fInterval )
         {
             foreach( PlayerInput Player in _Players )
             {
-                Player.SetIntervalGlobal( p_fInderval );
+                Player.SetIntervalGlobal( p_fInterval );
             }
         }
 
-        public static void SetIntervalSpecific( PadButton p_eButton, float p_fInderval )
+        public static void SetIntervalSpecific( PadButton p_eButton, float p_fInterval )
         {
             foreach( PlayerInput Player in _Players )
             {
-                Player.SetIntervalSpecific( p_eButton, p_fInderval );
+                Player.SetIntervalSpecific( p_eButton, p_fInterval );
             }
         }
 

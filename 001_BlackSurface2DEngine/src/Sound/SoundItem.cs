@@ -64,11 +64,7 @@ namespace Black.Surface2DEngine.Sound
         /// <param name="p_sPathSound">Chemin du fichier .xsb</param>
         public void AddSoundBank(string p_sPathSound)
         {
-            SoundBank oSound;
-
-            oSound = new SoundBank(m_oEngine, p_sPathSound + ".xsb");
-
-            m_oSounds.Add(oSound);
+            m_oSounds.Add(new SoundBank(m_oEngine, p_sPathSound + ".xsb"));
         }
 
         /// <summary>
@@ -77,11 +73,7 @@ namespace Black.Surface2DEngine.Sound
         /// <param name="p_sPathWave">Chemin du fichier .xwb</param>
         public void AddWaveBank(string p_sPathWave)
         {
-            WaveBank oWave;
-
-            oWave = new WaveBank(m_oEngine, p_sPathWave + ".xwb");
-
-            m_oWaves.Add(oWave);
+            m_oWaves.Add(new WaveBank(m_oEngine, p_sPathWave + ".xwb"));
         }
 
         /// <summary>
@@ -93,32 +85,32 @@ namespace Black.Surface2DEngine.Sound
             // Dispose twice does not throw.
             if (m_oAutoDispose != null)
             {
-                foreach (Cue y in m_oAutoDispose)
-                    y.Dispose();
+                foreach (Cue oCue in m_oAutoDispose)
+                    oCue.Dispose();
 
                 m_oAutoDispose.Clear();
             }
 
             if (m_oAutoLoop != null)
             {
-                foreach (Cue y in m_oAutoLoop)
-                    y.Dispose();
+                foreach (Cue oCue in m_oAutoLoop)
+                    oCue.Dispose();
 
                 m_oAutoLoop.Clear();
             }
 
             if (m_oSounds != null)
             {
-                foreach (SoundBank x in m_oSounds)
-                    x.Dispose();
+                foreach (SoundBank oSound in m_oSounds)
+                    oSound.Dispose();
 
                 m_oSounds.Clear();
             }
 
             if (m_oWaves != null)
             {
-                foreach (WaveBank x in m_oWaves)
-                    x.Dispose();
+                foreach (WaveBank oWave in m_oWaves)
+                    oWave.Dispose();
 
                 m_oWaves.Clear();
             }
@@ -136,10 +128,10 @@ namespace Black.Surface2DEngine.Sound
 
             // Banks are searched in the order they were added, and the first bank with a cue of
             // that name wins.
-            foreach (SoundBank soundB in m_oSounds)
+            foreach (SoundBank oSound in m_oSounds)
             {
                 // GetCue throws for a name that the bank does not hold.
-                try { oCue = soundB.GetCue(p_sName); }
+                try { oCue = oSound.GetCue(p_sName); }
                 catch (ArgumentException) { continue; }
                 if (oCue != null)
                     break;
@@ -176,12 +168,12 @@ namespace Black.Surface2DEngine.Sound
         {
             if (m_oAutoDispose != null)
             {
-                foreach (Cue cue in m_oAutoDispose)
+                foreach (Cue oCue in m_oAutoDispose)
                 {
-                    if (cue.IsPlaying)
-                        cue.Stop(AudioStopOptions.Immediate);
+                    if (oCue.IsPlaying)
+                        oCue.Stop(AudioStopOptions.Immediate);
 
-                    cue.Dispose();
+                    oCue.Dispose();
                 }
 
                 m_oAutoDispose.Clear();
@@ -189,12 +181,12 @@ namespace Black.Surface2DEngine.Sound
 
             if (m_oAutoLoop != null)
             {
-                foreach (Cue cue in m_oAutoLoop)
+                foreach (Cue oCue in m_oAutoLoop)
                 {
-                    if (cue.IsPlaying)
-                        cue.Stop(AudioStopOptions.Immediate);
+                    if (oCue.IsPlaying)
+                        oCue.Stop(AudioStopOptions.Immediate);
 
-                    cue.Dispose();
+                    oCue.Dispose();
                 }
 
                 m_oAutoLoop.Clear();

@@ -83,20 +83,20 @@ namespace Black.Surface2DEngine.Test.Screens
             // 10 down from the top. The "Square" texture sets its size and so the return touch
             // zone.
             m_oTouchOut.Texture = GetRessource<Texture2D>("Square");
-            m_oTouchOut.SetAlign(Entity2DAlignHoriz.RIGHT, Entity2DAlignVert.TOP);
+            m_oTouchOut.SetAlign(Entity2DAlignHoriz.Right, Entity2DAlignVert.Top);
 
             // texte en bas à droite par dessus le carré
             Entity2DText oText = Entity2DCreate<Entity2DText>(Graphic.ScreenWidth - 65, 120);
             // Its top-right corner is at 65 pixels from the right edge, y = 120. It is black so it
             // reads over the white square.
-            oText.SetAlign(Entity2DAlignHoriz.RIGHT, Entity2DAlignVert.TOP);
+            oText.SetAlign(Entity2DAlignHoriz.Right, Entity2DAlignVert.Top);
             oText.Text = "Touch to return";
             oText.Font = GetRessource<SpriteFont>("MasterFont");
             oText.Color = Color.Black;
 
             // texte en bas à gauche
             oText = Entity2DCreate<Entity2DText>(100, 100);
-            oText.SetAlign(Entity2DAlignHoriz.LEFT, Entity2DAlignVert.TOP);
+            oText.SetAlign(Entity2DAlignHoriz.Left, Entity2DAlignVert.Top);
             oText.Text = "Touch the screen to move starship";
             oText.Font = GetRessource<SpriteFont>("MasterFont");
             oText.Color = Color.White;

@@ -64,25 +64,25 @@ namespace Black.Surface2DEngine.Test.Screens
             // The squares sit a quarter screen width either side of the centre. At 1024 wide with
             // a centre of 512, x is 256 for this one and 768 for the other, both at ScreenCenterY.
             m_oTouchZone1.Texture = GetRessource<Texture2D>("Square");
-            m_oTouchZone1.SetAlign(Entity2DAlignHoriz.CENTER, Entity2DAlignVert.CENTER);
+            m_oTouchZone1.SetAlign(Entity2DAlignHoriz.Center, Entity2DAlignVert.Center);
 
             // crée le carré supérieur droit
             m_oTouchZone2 = Entity2DCreate<Entity2DTexture>(Graphic.ScreenCenterX + Graphic.ScreenWidth / 4f, Graphic.ScreenCenterY);
             m_oTouchZone2.Texture = GetRessource<Texture2D>("Square");
-            m_oTouchZone2.SetAlign(Entity2DAlignHoriz.CENTER, Entity2DAlignVert.CENTER);
+            m_oTouchZone2.SetAlign(Entity2DAlignHoriz.Center, Entity2DAlignVert.Center);
 
             // texte sur le carré supérieur gauche
             Entity2DText oText = Entity2DCreate<Entity2DText>(Graphic.ScreenCenterX - Graphic.ScreenWidth / 4f, Graphic.ScreenCenterY);
             // The label shares its square's centre and is also centre-aligned, so it stays centred
             // on the square whatever its length.
-            oText.SetAlign(Entity2DAlignHoriz.CENTER, Entity2DAlignVert.CENTER);
+            oText.SetAlign(Entity2DAlignHoriz.Center, Entity2DAlignVert.Center);
             oText.Text = "Sample Process";
             oText.Font = GetRessource<SpriteFont>("MasterFont");
             oText.Color = Color.Black;
 
             // texte sur le carré supérieur droit
             oText = Entity2DCreate<Entity2DText>(Graphic.ScreenCenterX + Graphic.ScreenWidth / 4f, Graphic.ScreenCenterY);
-            oText.SetAlign(Entity2DAlignHoriz.CENTER, Entity2DAlignVert.CENTER);
+            oText.SetAlign(Entity2DAlignHoriz.Center, Entity2DAlignVert.Center);
             oText.Text = "Sample Entities";
             oText.Font = GetRessource<SpriteFont>("MasterFont");
             oText.Color = Color.Black;

@@ -73,7 +73,7 @@ namespace Black.Surface2DEngine.Test.Screens
 
             // crée un clignotement de texte
             Entity2DText oText = Entity2DCreate<Entity2DText>(200, 100);
-            oText.SetAlign(Entity2DAlignHoriz.CENTER, Entity2DAlignVert.CENTER);
+            oText.SetAlign(Entity2DAlignHoriz.Center, Entity2DAlignVert.Center);
             oText.Text = "Touch to start";
             oText.Font = GetRessource<SpriteFont>("MasterFont");
             oText.Color = Color.White;
@@ -82,7 +82,7 @@ namespace Black.Surface2DEngine.Test.Screens
             // instancie l'objet qui va animer
             m_oAnimObject = Entity2DCreate<Entity2DTexture>(200, 200);
             // Centre alignment places the logo's centre, not its corner, at (200, 200).
-            m_oAnimObject.SetAlign(Entity2DAlignHoriz.CENTER, Entity2DAlignVert.CENTER);
+            m_oAnimObject.SetAlign(Entity2DAlignHoriz.Center, Entity2DAlignVert.Center);
             m_oAnimObject.Texture = GetRessource<Texture2D>("LogoSurface01");
             m_oAnimObject.Scale = 0.4f;
 
@@ -91,12 +91,12 @@ namespace Black.Surface2DEngine.Test.Screens
             // The square's top-right corner is 10 pixels in from the right edge and 10 down from
             // the top. The texture sets the size of the touch zone.
             m_oTouchOut.Texture = GetRessource<Texture2D>("Square");
-            m_oTouchOut.SetAlign(Entity2DAlignHoriz.RIGHT, Entity2DAlignVert.TOP);
+            m_oTouchOut.SetAlign(Entity2DAlignHoriz.Right, Entity2DAlignVert.Top);
 
             // texte en bas à droite par dessus le carré
             oText = Entity2DCreate<Entity2DText>(Graphic.ScreenWidth - 65, 120);
             // The text is black so it reads over the white square.
-            oText.SetAlign(Entity2DAlignHoriz.RIGHT, Entity2DAlignVert.TOP);
+            oText.SetAlign(Entity2DAlignHoriz.Right, Entity2DAlignVert.Top);
             oText.Text = "Touch to return";
             oText.Font = GetRessource<SpriteFont>("MasterFont");
             oText.Color = Color.Black;

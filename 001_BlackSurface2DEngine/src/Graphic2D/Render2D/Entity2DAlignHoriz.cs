@@ -7,9 +7,6 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D
     {
         Left,
         Center,
-        Right,
-        LEFT = Left,
-        CENTER = Center,
-        RIGHT = Right
+        Right
     }
 }

@@ -7,9 +7,6 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D
     {
         Top,
         Center,
-        Bottom,
-        TOP = Top,
-        CENTER = Center,
-        BOTTOM = Bottom
+        Bottom
     }
 }

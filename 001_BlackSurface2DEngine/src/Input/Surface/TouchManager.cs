@@ -57,7 +57,7 @@ namespace Black.Surface2DEngine.Input.Surface
         public static void Update(float p_fGameTime)
         {
             // The snapshot is taken before any list changes so all comparisons use the same frame.
-            ReadOnlyContactCollection oTemp = _ContactTarget.GetState();
+            ReadOnlyContactCollection oState = _ContactTarget.GetState();
 
             // In a new frame we must reset the status of the
             // _ContactUpdate. in fact the previous NEW Cotnact
@@ -70,10 +70,10 @@ namespace Black.Surface2DEngine.Input.Surface
             List<TouchContact> oNewUpdate = new List<TouchContact>();
 
             TouchContact oUpdate;
-            TouchContact oOld;
+            TouchContact oCurrent;
             Contact oFound;
 
-            foreach (Contact oContact in oTemp)
+            foreach (Contact oContact in oState)
             {
                 // Last frame's new and updated contacts are checked together here, because the new
                 // ones were moved in above.
@@ -87,7 +87,7 @@ namespace Black.Surface2DEngine.Input.Surface
                 {
                     // A fresh wrapper is stored each frame, so Changed flags from earlier frames
                     // do not carry over.
-                    oOld = new TouchContact(oContact);
+                    oCurrent = new TouchContact(oContact);
 
 
                     // check the move event
@@ -97,10 +97,10 @@ namespace Black.Surface2DEngine.Input.Surface
                          ||
                         oUpdate.Contact.Orientation != oContact.Orientation)
                     {
-                        oOld.Changed = true;
+                        oCurrent.Changed = true;
                     }
 
-                    oNewUpdate.Add(oOld);
+                    oNewUpdate.Add(oCurrent);
                 }
             }
 
@@ -111,7 +111,7 @@ namespace Black.Surface2DEngine.Input.Surface
             {
 
 
-                if (!oTemp.TryGetContactFromId(oContact.Contact.Id, out oFound))
+                if (!oState.TryGetContactFromId(oContact.Contact.Id, out oFound))
                 {
                     oContact.Changed = false;
                     oContact.IsAlive = false;

@@ -92,19 +92,19 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D.Extensions
         /// </summary>
         /// <param name="p_oEntity">the entity</param>
         /// <param name="p_fAngle">the angle to increase the rotation of the entity</param>
-        /// <param name="p_fTime">Duration of the process</param>
+        /// <param name="p_iTime">Duration of the process</param>
         /// <param name="p_bLoop">If the process automatically loop</param>
         /// <param name="p_bInvertAtLoop">If the values decrease at each loop</param>
         /// <param name="p_iLoopOccurs">Number of loop executed(If infinite : null)</param>
         /// <returns>Instance of the process</returns>
-        public static Process2DRotate Rotate(this Entity2D p_oEntity, float p_fAngle, int p_fTime, bool p_bLoop, bool p_bInvertAtLoop, int? p_iLoopOccurs)
+        public static Process2DRotate Rotate(this Entity2D p_oEntity, float p_fAngle, int p_iTime, bool p_bLoop, bool p_bInvertAtLoop, int? p_iLoopOccurs)
         {
             // The duration is an int here, unlike the other helpers, so fractional seconds cannot
             // be passed.
             if (p_oEntity == null)
                 return null;
 
-            Process2DRotate oProcess = new Process2DRotate(p_oEntity, p_fAngle, p_fTime, p_bLoop, p_bInvertAtLoop, p_iLoopOccurs);
+            Process2DRotate oProcess = new Process2DRotate(p_oEntity, p_fAngle, p_iTime, p_bLoop, p_bInvertAtLoop, p_iLoopOccurs);
             p_oEntity.Screen.Process2DStart(oProcess);
 
             return oProcess;

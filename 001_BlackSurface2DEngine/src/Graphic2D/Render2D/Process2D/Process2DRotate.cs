@@ -13,8 +13,8 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D.Process2D
         /// <summary>
         /// Constructeur de la classe, sans inversion, en boucle infinie si p_bLoop.
         /// </summary>
-        public Process2DRotate(Entity2D p_oObject, float p_fAngle, int p_fTime, bool p_bLoop)
-            : this(p_oObject, p_fAngle, p_fTime, p_bLoop, false, null)
+        public Process2DRotate(Entity2D p_oObject, float p_fAngle, int p_iTime, bool p_bLoop)
+            : this(p_oObject, p_fAngle, p_iTime, p_bLoop, false, null)
         {
         }
 
@@ -23,14 +23,14 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D.Process2D
         /// </summary>
         /// <param name="p_oObject">Référence de l'entité</param>
         /// <param name="p_fAngle">Angle de rotation</param>
-        /// <param name="p_fTime">Durée de l'effet</param>
+        /// <param name="p_iTime">Durée de l'effet</param>
         /// <param name="p_bLoop">Activation de la boucle</param>
         /// <param name="p_bInvertAtLoop">Activation de l'inversion du mouvement à chaque itération</param>
         /// <param name="p_iLoopOccurs">Nombre d'itération si non infini</param>
-        public Process2DRotate(Entity2D p_oObject, float p_fAngle, int p_fTime, bool p_bLoop, bool p_bInvertAtLoop, int? p_iLoopOccurs)
+        public Process2DRotate(Entity2D p_oObject, float p_fAngle, int p_iTime, bool p_bLoop, bool p_bInvertAtLoop, int? p_iLoopOccurs)
             : base(p_oObject, p_bLoop, p_bInvertAtLoop, p_iLoopOccurs)
         {
-            m_fRotateTime = p_fTime;
+            m_fRotateTime = p_iTime;
             m_fRotateSrc = 0.0f;
             m_fRotateInfo = p_fAngle;
 

@@ -68,34 +68,32 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D.Process2D
                 // then restarts at zero rather than keeping the excess.
                 if (m_fIntervalTime >= m_fInterval)
                 {
-                    Single v;
+                    Single fOffset;
 
                     m_fIntervalTime = 0.0f;
 
-                    #pragma warning disable
-                    Random x = new Random();
-                    #pragma warning restore
+                    Random oRandom = new Random();
 
                     if (m_bOnX)
                     {
                         // Random.Next excludes its upper bound, so the offset runs from 0 to
                         // amplitude minus one; with amplitude 5 it is 0 to 4 pixels.
-                        v = Convert.ToSingle(x.Next(0, m_iAmplitude));
+                        fOffset = Convert.ToSingle(oRandom.Next(0, m_iAmplitude));
                         // Values from -100 to -1 make the offset negative and 0 to 99 keep it
                         // positive, so each side has an even chance.
-                        if (x.Next(-100, 100) < 0)
-                            m_oEntity.X = m_vTranslateSrc.X + (v * -1.0f);
+                        if (oRandom.Next(-100, 100) < 0)
+                            m_oEntity.X = m_vTranslateSrc.X + (fOffset * -1.0f);
                         else
-                            m_oEntity.X = m_vTranslateSrc.X + v;
+                            m_oEntity.X = m_vTranslateSrc.X + fOffset;
                     }
 
                     if (m_bOnY)
                     {
-                        v = Convert.ToSingle(x.Next(0, m_iAmplitude));
-                        if (x.Next(-100, 100) < 0)
-                            m_oEntity.Y = m_vTranslateSrc.Y + (v * -1.0f);
+                        fOffset = Convert.ToSingle(oRandom.Next(0, m_iAmplitude));
+                        if (oRandom.Next(-100, 100) < 0)
+                            m_oEntity.Y = m_vTranslateSrc.Y + (fOffset * -1.0f);
                         else
-                            m_oEntity.Y = m_vTranslateSrc.Y + v;
+                            m_oEntity.Y = m_vTranslateSrc.Y + fOffset;
                     }
                 }
             }

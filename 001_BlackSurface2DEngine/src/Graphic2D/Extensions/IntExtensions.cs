@@ -2,7 +2,7 @@ using System;
 
 namespace Black.Surface2DEngine.Graphic2D.Extensions
 {
-    public static class IntExternsions
+    public static class IntExtensions
     {
         public static float ToFloat(this int p_iValue)
         {
