@@ -36,8 +36,8 @@ namespace Black.Surface2DEngine.Graphic2D
         // Gametime utilisée par la classe.
         private GameTime m_oGameTime;
         
-        // Le Texte de debug.
-        private SpriteFont m_oDebugTexture;
+        // La police du debug.
+        private SpriteFont m_oDebugFont;
         
         // Classe de setting actuel de l'affichage.
         private GraphicSetting m_oSetting;
@@ -333,7 +333,7 @@ namespace Black.Surface2DEngine.Graphic2D
             
             // Cached copies of the requested resolution, used by the Screen* properties, the
             // rectangle and the center.
-            m_oScreenVector = new Vector2(Convert.ToSingle(p_iWidth), Convert.ToSingle(p_iHeight));
+            m_oScreenVector = new Vector2(p_iWidth, p_iHeight);
             m_oScreenRectangle = new Rectangle(0, 0, p_iWidth, p_iHeight);
             // Center is half the size, e.g. 1280x720 gives (640, 360).
             m_oScreenCenter = new Vector2(m_oScreenVector.X / 2F, m_oScreenVector.Y / 2F);
@@ -468,7 +468,7 @@ namespace Black.Surface2DEngine.Graphic2D
             // Préparation du debug.
             if (m_bDebug)
             {
-                if (m_oDebugTexture != null)
+                if (m_oDebugFont != null)
                 {
                     // Nothing is drawn when no debug entry has been added, even in debug mode.
                     if (m_oDebugData.Count > 0)
@@ -483,8 +483,8 @@ namespace Black.Surface2DEngine.Graphic2D
                         // Uses its own Begin/End pair, so screens must have ended their own batch
                         // before Draw reaches this point. Straight alpha, as the entities blend.
                         SpriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
-                        // Debug texture.
-                        SpriteBatch.DrawString(m_oDebugTexture, sbBuilder, new Vector2(10F, 10F), Color.White);
+                        // Debug text.
+                        SpriteBatch.DrawString(m_oDebugFont, sbBuilder, new Vector2(10F, 10F), Color.White);
                         SpriteBatch.End();
                     }
                 }
@@ -704,10 +704,10 @@ namespace Black.Surface2DEngine.Graphic2D
         {
             if (m_bDebug == true )
             {
-                if (m_oDebugTexture == null)
+                if (m_oDebugFont == null)
                 {
                     // Loaded once and kept; turning debug off does not unload the font.
-                    m_oDebugTexture = m_oGlobalContent.Load<SpriteFont>("DebugFont");
+                    m_oDebugFont = m_oGlobalContent.Load<SpriteFont>("DebugFont");
                 }
             }
         }
@@ -718,26 +718,26 @@ namespace Black.Surface2DEngine.Graphic2D
         /// </summary>
         private void SetUpdateCycle()
         {
-            // TargetElapsedTime is in ticks of 100 ns, so 166666 ticks is about 16.67 ms (60
+            // TargetElapsedTime is in ticks of 100 ns, so 166667 ticks is about 16.67 ms (60
             // updates per second), 200000 is 20 ms (50), 250000 is 25 ms (40) and 333333 is about
             // 33.3 ms (30).
             switch (m_eFpsMode)
             {
                 case FpsMode.Fps60:
-                    m_oGameReference.TargetElapsedTime = new TimeSpan(Convert.ToInt64(166666.67F));
+                    m_oGameReference.TargetElapsedTime = new TimeSpan(166667);
                     break;
                 case FpsMode.Fps50:
-                    m_oGameReference.TargetElapsedTime = new TimeSpan(Convert.ToInt64(200000.0F));
+                    m_oGameReference.TargetElapsedTime = new TimeSpan(200000);
                     break;
                 case FpsMode.Fps40:
-                    m_oGameReference.TargetElapsedTime = new TimeSpan(Convert.ToInt64(250000.0F));
+                    m_oGameReference.TargetElapsedTime = new TimeSpan(250000);
                     break;
                 case FpsMode.Fps30:
-                    m_oGameReference.TargetElapsedTime = new TimeSpan(Convert.ToInt64(333333.34F));
+                    m_oGameReference.TargetElapsedTime = new TimeSpan(333333);
                     break;
                 default:
                     // Any other mode gets 400000 ticks, that is 40 ms or 25 updates per second.
-                    m_oGameReference.TargetElapsedTime = new TimeSpan(Convert.ToInt64(400000.0F));
+                    m_oGameReference.TargetElapsedTime = new TimeSpan(400000);
                     break;
             }
         }

@@ -294,26 +294,26 @@ namespace Black.Surface2DEngine.Graphic2D
 		public T Entity2DCreate< T >( float p_fPosX, float p_fPosY ) where T : Entity2D
 		{
 			// T needs a public parameterless constructor, otherwise Activator throws.
-			T Interface = ( T )Activator.CreateInstance( typeof( T ) );
+			T Entity = ( T )Activator.CreateInstance( typeof( T ) );
 
-			Interface.Screen = this;
-			Interface.X = p_fPosX;
-			Interface.Y = p_fPosY;
+			Entity.Screen = this;
+			Entity.X = p_fPosX;
+			Entity.Y = p_fPosY;
 
 			// Screen and position are set before InitializeObject so the entity can read them
 			// while initialising.
-			Interface.InitializeObject();
+			Entity.InitializeObject();
 
-			m_oEntities.Add( Interface );
+			m_oEntities.Add( Entity );
 
 			// ToUpdate is read once at creation; changing it later does not add the entity to or
 			// drop it from the update list.
-			if( Interface.ToUpdate )
+			if( Entity.ToUpdate )
 			{
-				m_oEntitiesToUpdate.Add( Interface );
+				m_oEntitiesToUpdate.Add( Entity );
 			}
 
-			return Interface;
+			return Entity;
 		}
 
 		public Entity2D Entity2DCreateFromType( Type p_oType )
@@ -323,23 +323,23 @@ namespace Black.Surface2DEngine.Graphic2D
 
 		public Entity2D Entity2DCreateFromType( Type p_oType, float p_fPosX, float p_fPosY )
 		{
-			Entity2D Interface = ( Entity2D )Activator.CreateInstance( p_oType );
+			Entity2D Entity = ( Entity2D )Activator.CreateInstance( p_oType );
 
-			Interface.Screen = this;
+			Entity.Screen = this;
 
-			Interface.X = p_fPosX;
-			Interface.Y = p_fPosY;
+			Entity.X = p_fPosX;
+			Entity.Y = p_fPosY;
 
-			Interface.InitializeObject();
+			Entity.InitializeObject();
 
-			m_oEntities.Add( Interface );
+			m_oEntities.Add( Entity );
 
-			if( Interface.ToUpdate )
+			if( Entity.ToUpdate )
 			{
-				m_oEntitiesToUpdate.Add( Interface );
+				m_oEntitiesToUpdate.Add( Entity );
 			}
 
-			return Interface;
+			return Entity;
 		}
 
 		public void Entity2DRemove( Entity2D p_oEntity )
@@ -566,8 +566,7 @@ namespace Black.Surface2DEngine.Graphic2D
 
 		#region Private Methods
 
-		private
-		void Loading()
+		private void Loading()
 		{
 			LoadContent();
 			LoadLogic();

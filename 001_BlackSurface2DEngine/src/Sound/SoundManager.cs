@@ -1,9 +1,5 @@
 using System;
-using System.Runtime.CompilerServices;
-using System.Security.Cryptography;
 using System.Collections.Generic;
-using System.Linq;
-using Black.Surface2DEngine.Graphic2D.Render2D;
 
 namespace Black.Surface2DEngine.Sound
 {

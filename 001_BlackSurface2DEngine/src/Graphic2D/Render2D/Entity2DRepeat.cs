@@ -196,7 +196,7 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D
 
                     // Every tile is drawn once per pass of the effect's technique.
                     for (int i = 0; i < oPositions.Count; i++)
-                        this.SpriteBatch.Draw(m_oTexture, (Vector2)oPositions[i], default(Rectangle?), new Color(Color.R, Color.G, Color.B, (byte)Alpha), m_fAngle, vOrigin, this.Scale, this.GetRenderEffect(), 0);
+                        this.SpriteBatch.Draw(m_oTexture, oPositions[i], default(Rectangle?), new Color(Color.R, Color.G, Color.B, (byte)Alpha), m_fAngle, vOrigin, this.Scale, this.GetRenderEffect(), 0);
 
                 }
 
@@ -204,7 +204,7 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D
             else
             {
                 for (int i = 0; i < oPositions.Count; i++)
-                    this.SpriteBatch.Draw(m_oTexture, (Vector2)oPositions[i], default(Rectangle?), new Color(Color.R, Color.G, Color.B, (byte)Alpha), m_fAngle, vOrigin, this.Scale, this.GetRenderEffect(), 0);
+                    this.SpriteBatch.Draw(m_oTexture, oPositions[i], default(Rectangle?), new Color(Color.R, Color.G, Color.B, (byte)Alpha), m_fAngle, vOrigin, this.Scale, this.GetRenderEffect(), 0);
             }
 
             this.SpriteBatch.End();

@@ -83,8 +83,6 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D
         #endregion
         #region Method : Private
 
-        #region Method : Private
-
         /// <summary>
         /// Define the break line in the string.
         /// </summary>
@@ -167,8 +165,6 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D
             // The zone is recomputed after the width and height change so it matches the new size.
             CalculateZone();
         }
-
-        #endregion
 
         #endregion
         #region Method : Internal

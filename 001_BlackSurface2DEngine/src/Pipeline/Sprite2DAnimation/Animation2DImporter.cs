@@ -15,8 +15,7 @@ namespace Black.Surface2DEngine.Pipeline.Sprite2DAnimation
         {
             // The definition is built straight from the file path; parsing is left to the
             // Sprite2DDef constructor.
-            Sprite2DDef oAnimation = new Sprite2DDef(p_sFilename);
-            return oAnimation;
+            return new Sprite2DDef(p_sFilename);
         }
     }
 }

@@ -14,7 +14,7 @@ namespace Black.Surface2DEngine.Pipeline.Sprite2DAnimation
     /// Class to ensure the write of the specific file.
     /// </summary>
     [ContentTypeWriter]
-    public class Animation2DWriter : ContentTypeWriter<Black.Surface2DEngine.Graphic2D.Render2D.Sprite2DDef>
+    public class Animation2DWriter : ContentTypeWriter<Sprite2DDef>
     {
 
         #region Method : Override
@@ -36,14 +36,14 @@ namespace Black.Surface2DEngine.Pipeline.Sprite2DAnimation
         /// <returns>String of the type.</returns>
         public override string GetRuntimeType(TargetPlatform p_oTargetPlatform)
         {
-            return typeof(Black.Surface2DEngine.Graphic2D.Render2D.Sprite2DDef).AssemblyQualifiedName;
+            return typeof(Sprite2DDef).AssemblyQualifiedName;
         }
         /// <summary>
         /// Write the data.
         /// </summary>
         /// <param name="output"></param>
         /// <param name="value"></param>
-        protected override void Write(ContentWriter p_oOutput, Black.Surface2DEngine.Graphic2D.Render2D.Sprite2DDef p_oValue)
+        protected override void Write(ContentWriter p_oOutput, Sprite2DDef p_oValue)
         {
             // FRAMES.
             p_oOutput.Write(p_oValue.Frames.Count);
@@ -76,7 +76,7 @@ namespace Black.Surface2DEngine.Pipeline.Sprite2DAnimation
     /// Class to allow to the builder to build this type of file.
     /// </summary>
     [ContentProcessor(DisplayName = " Sprite2D Animation")]
-    public class Animation2DProcessor : ContentProcessor<Black.Surface2DEngine.Graphic2D.Render2D.Sprite2DDef, Black.Surface2DEngine.Graphic2D.Render2D.Sprite2DDef>
+    public class Animation2DProcessor : ContentProcessor<Sprite2DDef, Sprite2DDef>
     {
         #region Method : Override
 
@@ -86,7 +86,7 @@ namespace Black.Surface2DEngine.Pipeline.Sprite2DAnimation
         /// <param name="input"></param>
         /// <param name="context"></param>
         /// <returns></returns>
-        public override Black.Surface2DEngine.Graphic2D.Render2D.Sprite2DDef Process(Black.Surface2DEngine.Graphic2D.Render2D.Sprite2DDef p_oInput, ContentProcessorContext p_oContext)
+        public override Sprite2DDef Process(Sprite2DDef p_oInput, ContentProcessorContext p_oContext)
         {
             // A pass-through; the definition is written unchanged.
             return p_oInput;
@@ -97,7 +97,7 @@ namespace Black.Surface2DEngine.Pipeline.Sprite2DAnimation
     /// <summary>
     /// Class that load the sprite2D definition.
     /// </summary>
-    public class Animation2DReader : ContentTypeReader<Black.Surface2DEngine.Graphic2D.Render2D.Sprite2DDef>
+    public class Animation2DReader : ContentTypeReader<Sprite2DDef>
     {
 
         #region Method : Override

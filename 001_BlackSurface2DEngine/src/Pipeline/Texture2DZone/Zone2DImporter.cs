@@ -20,9 +20,7 @@ namespace Black.Surface2DEngine.Pipeline.Texture2DZone
         {
             // The file is only passed to the definition constructor; no import context or logger
             // is used here.
-            Texture2DDef oInstance = new Texture2DDef(p_sFilename);
-            
-            return oInstance;
+            return new Texture2DDef(p_sFilename);
         }
         #endregion
     }

@@ -11,7 +11,7 @@ namespace Black.Surface2DEngine.Pipeline.Texture2DZone
     /// <summary>
     /// Class that load the sprite2D definition.
     /// </summary>
-    public class Zone2DReader : ContentTypeReader<Black.Surface2DEngine.Graphic2D.Render2D.Texture2DDef>
+    public class Zone2DReader : ContentTypeReader<Texture2DDef>
     {
 
         #region Method : Override

@@ -78,7 +78,7 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D.Process2D
                 return;
             }
             // COMPUTE THE NEW VALUE ALPHA.
-            m_oEntity.Alpha = m_iFadeSrc + (int)(Convert.ToSingle(m_iFadeDst) * fAlpha);
+            m_oEntity.Alpha = m_iFadeSrc + (int)(m_iFadeDst * fAlpha);
         }
         internal sealed override void LoopEnd()
         {
