@@ -67,8 +67,8 @@ namespace Black.Surface2DEngine.Test
                 this,               // jeu
                 1024,               // largeur de la fenêtre
                 768,                // hauteur de la fenêtre
-                false,              // plein écran
-                false);             // souris visible
+                false,              // synchro verticale
+                false);             // plein écran
         }
 
         /// <summary>
@@ -81,13 +81,14 @@ namespace Black.Surface2DEngine.Test
             // contact target throws.
             try
             {
-                // Managed objects are released only on explicit disposal. A null engine, or one
-                // that is not IDisposable, gives a null in the using statement, which is skipped.
+                // Managed objects are released only on explicit disposal. A null engine is
+                // skipped.
                 if (p_bDisposing)
                 {
                     // destruction de la bibliothèque
-                    using (m_oEngine as IDisposable)
+                    if (m_oEngine != null)
                     {
+                        m_oEngine.Dispose();
                     }
 
                     // The contact target stays null when InitializeSurfaceInput returned early for

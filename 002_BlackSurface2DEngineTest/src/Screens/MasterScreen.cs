@@ -20,12 +20,12 @@ namespace Black.Surface2DEngine.Test.Screens
         /// <summary>
         /// Zone de touche 
         /// </summary>
-        private Entity2DTexture m_oTouchZone1;
+        private Entity2DTexture m_oTouchProcess;
 
         /// <summary>
         /// Zone de touche
         /// </summary>
-        private Entity2DTexture m_oTouchZone2;
+        private Entity2DTexture m_oTouchEntity;
 
         #endregion
 
@@ -60,16 +60,16 @@ namespace Black.Surface2DEngine.Test.Screens
             oTexture.Texture = GetRessource<Texture2D>("Wallpaper02");
 
             // crée le carré supérieur gauche
-            m_oTouchZone1 = Entity2DCreate<Entity2DTexture>(Graphic.ScreenCenterX - Graphic.ScreenWidth / 4f, Graphic.ScreenCenterY);
+            m_oTouchProcess = Entity2DCreate<Entity2DTexture>(Graphic.ScreenCenterX - Graphic.ScreenWidth / 4f, Graphic.ScreenCenterY);
             // The squares sit a quarter screen width either side of the centre. At 1024 wide with
             // a centre of 512, x is 256 for this one and 768 for the other, both at ScreenCenterY.
-            m_oTouchZone1.Texture = GetRessource<Texture2D>("Square");
-            m_oTouchZone1.SetAlign(Entity2DAlignHoriz.Center, Entity2DAlignVert.Center);
+            m_oTouchProcess.Texture = GetRessource<Texture2D>("Square");
+            m_oTouchProcess.SetAlign(Entity2DAlignHoriz.Center, Entity2DAlignVert.Center);
 
             // crée le carré supérieur droit
-            m_oTouchZone2 = Entity2DCreate<Entity2DTexture>(Graphic.ScreenCenterX + Graphic.ScreenWidth / 4f, Graphic.ScreenCenterY);
-            m_oTouchZone2.Texture = GetRessource<Texture2D>("Square");
-            m_oTouchZone2.SetAlign(Entity2DAlignHoriz.Center, Entity2DAlignVert.Center);
+            m_oTouchEntity = Entity2DCreate<Entity2DTexture>(Graphic.ScreenCenterX + Graphic.ScreenWidth / 4f, Graphic.ScreenCenterY);
+            m_oTouchEntity.Texture = GetRessource<Texture2D>("Square");
+            m_oTouchEntity.SetAlign(Entity2DAlignHoriz.Center, Entity2DAlignVert.Center);
 
             // texte sur le carré supérieur gauche
             Entity2DText oText = Entity2DCreate<Entity2DText>(Graphic.ScreenCenterX - Graphic.ScreenWidth / 4f, Graphic.ScreenCenterY);
@@ -104,7 +104,7 @@ namespace Black.Surface2DEngine.Test.Screens
                 oTouchPosition = new Rectangle((int)oContact.Contact.X, (int)oContact.Contact.Y, 2, 2);
 
                 // récupère la zone du carré du premier process
-                Rectangle oProcessZone = m_oTouchZone1.Zone;
+                Rectangle oProcessZone = m_oTouchProcess.Zone;
                 // Close takes effect only at the end of the update, so the loop stops at the first
                 // contact that opens a screen.
                 if (oProcessZone.Contains(oTouchPosition))
@@ -119,7 +119,7 @@ namespace Black.Surface2DEngine.Test.Screens
                 else
                 {
                     // récupère la zone du carré de l'entité
-                    Rectangle oEntityZone = m_oTouchZone2.Zone;
+                    Rectangle oEntityZone = m_oTouchEntity.Zone;
                     // The second square is tested only when the first one misses, so a touch
                     // inside both opens only ProcessScreen.
                     if (oEntityZone.Contains(oTouchPosition))

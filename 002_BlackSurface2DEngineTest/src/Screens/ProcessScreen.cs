@@ -176,13 +176,13 @@ namespace Black.Surface2DEngine.Test.Screens
             oProcess02.Next.Add(oProcess04);
 
             // attache l'évènement de gestion de fin d'animation
-            oProcess04.ProcessEnd += new EventHandler<Process2DArgs>(Process03_ProcessEnd);
+            oProcess04.ProcessEnd += new EventHandler<Process2DArgs>(Process04_ProcessEnd);
         }
 
         /// <summary>
         /// Dernier processus d'animation
         /// </summary>
-        void Process03_ProcessEnd(object sender, Process2DArgs e)
+        void Process04_ProcessEnd(object sender, Process2DArgs e)
         {
             // autorise les clicks pour démarrer le Process d'animation
             m_bAnimationStart = false;
