@@ -30,7 +30,7 @@ namespace SpriteAnimator
             picPreview.BackColor = p_oSprite.BackColor;
             // The frame outline setting is read from the registry, defaulting to "1" (shown) when
             // absent.
-            chkCadre.Checked = Utils.GetRegistryValue("SpriteRectangle", "1", @"Software\CodePlex\Sprite Animator").Equals("1");
+            chkCadre.Checked = Utils.GetRegistryValue("SpriteRectangle", "1", Utils.REGISTRY_KEY).Equals("1");
 
             picAnimation.BackColor = p_oSprite.BackColor;
             picAnimation.Texture = p_oSprite.Texture;
@@ -83,13 +83,13 @@ namespace SpriteAnimator
 
             if (m_bSave)
             {
-                DialogResult uErreur = MessageBox.Show(this, "Des modifications ont été apporté, voulez-vous les enregistrer ?", "Animation", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Asterisk);
-                if (uErreur == DialogResult.Cancel)
+                DialogResult dResult = MessageBox.Show(this, "Des modifications ont été apporté, voulez-vous les enregistrer ?", "Animation", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Asterisk);
+                if (dResult == DialogResult.Cancel)
                 {
                     e.Cancel = true;
                     return;
                 }
-                if (uErreur == DialogResult.Yes)
+                if (dResult == DialogResult.Yes)
                 {
                     // Only Yes turns the result into OK; No closes with whatever DialogResult was
                     // set, Cancel from cmdFermer or its CancelButton role.
@@ -285,7 +285,7 @@ namespace SpriteAnimator
         private void picAnimation_ControlPageChange(object sender, Controls.ControlPageArgs e)
         {
             cmdPrevious.Enabled = e.HavePageReturn;
-            cmdNext.Enabled = e.HavePageFoward;
+            cmdNext.Enabled = e.HavePageForward;
         }
 
         private void picAnimation_Modified(object sender, EventArgs e)
@@ -319,9 +319,9 @@ namespace SpriteAnimator
         {
             if (picAnimation.ToSave)
             {
-                DialogResult uErreur = MessageBox.Show(this, "Le story board n'a pas été enregistré. Voulez-vous sauvegarder les modifications ?", "Animation", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Asterisk);
-                if (uErreur == DialogResult.Cancel) return false;
-                if (uErreur == DialogResult.Yes)
+                DialogResult dResult = MessageBox.Show(this, "Le story board n'a pas été enregistré. Voulez-vous sauvegarder les modifications ?", "Animation", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Asterisk);
+                if (dResult == DialogResult.Cancel) return false;
+                if (dResult == DialogResult.Yes)
                 {
                     cmdSave_Click(cmdSave, EventArgs.Empty);
                 }

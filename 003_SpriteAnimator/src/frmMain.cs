@@ -54,9 +54,9 @@ namespace SpriteAnimator
             }
             else // sprite
             {
-              // Same rule for sprites: incremented only on OK, before CreerSrpiteMDI.
+              // Same rule for sprites: incremented only on OK, before CreerSpriteMDI.
               SPRITE_INDEX++;
-              CreerSrpiteMDI(dlg.ProjectName, string.Empty);
+              CreerSpriteMDI(dlg.ProjectName, string.Empty);
             }
           }
         }
@@ -108,7 +108,7 @@ namespace SpriteAnimator
             if (sType.Equals(".n2t", StringComparison.OrdinalIgnoreCase))
               CreerTextureMDI(Path.GetFileNameWithoutExtension((dlgOpen.FileName)), dlgOpen.FileName);
             else
-              CreerSrpiteMDI(Path.GetFileNameWithoutExtension((dlgOpen.FileName)), dlgOpen.FileName);
+              CreerSpriteMDI(Path.GetFileNameWithoutExtension((dlgOpen.FileName)), dlgOpen.FileName);
           }
         }
       }
@@ -359,8 +359,8 @@ namespace SpriteAnimator
 
     #region methode
 
-    // CreerSrpiteMDI()
-    private void CreerSrpiteMDI(string p_sTitre, string p_sFile)
+    // CreerSpriteMDI()
+    private void CreerSpriteMDI(string p_sTitre, string p_sFile)
     {
       frmSprite childForm = new frmSprite(p_sTitre);
       childForm.MdiParent = this;

@@ -57,15 +57,15 @@ namespace SpriteAnimator
         {
             if (m_bToSave)
             {
-                DialogResult f = MessageBox.Show(this, "Des modifications ont été apportés, voulez-vous les enregistrer ?", "Options", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Asterisk);
+                DialogResult dResult = MessageBox.Show(this, "Des modifications ont été apportés, voulez-vous les enregistrer ?", "Options", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Asterisk);
 
                 // Cancel keeps the dialog open, Yes saves, and No closes without saving.
-                if (f == DialogResult.Cancel)
+                if (dResult == DialogResult.Cancel)
                 {
                     e.Cancel = true;
                     return;
                 }
-                else if (f == DialogResult.Yes)
+                else if (dResult == DialogResult.Yes)
                 {
                     SaveSettings();
                 }
@@ -78,18 +78,18 @@ namespace SpriteAnimator
         /// </summary>
         private void LoadSettings()
         {
-            chkPreview.Checked = (Utils.GetRegistryValue("SpritePreview", "1", "Software\\CodePlex\\Sprite Animator").Equals("1"));
-            chkRectangle.Checked = (Utils.GetRegistryValue("SpriteRectangle", "1", "Software\\CodePlex\\Sprite Animator").Equals("1"));
+            chkPreview.Checked = (Utils.GetRegistryValue("SpritePreview", "1", Utils.REGISTRY_KEY).Equals("1"));
+            chkRectangle.Checked = (Utils.GetRegistryValue("SpriteRectangle", "1", Utils.REGISTRY_KEY).Equals("1"));
             // The colour is kept as a signed ARGB integer, e.g. CornflowerBlue 0xFF6495ED is
             // stored as "-10185235".
-            lblCouleur.BackColor = Color.FromArgb(Convert.ToInt32(Utils.GetRegistryValue("BackColor", Color.CornflowerBlue.ToArgb().ToString(), "Software\\CodePlex\\Sprite Animator")));
+            lblCouleur.BackColor = Color.FromArgb(Convert.ToInt32(Utils.GetRegistryValue("BackColor", Color.CornflowerBlue.ToArgb().ToString(), Utils.REGISTRY_KEY)));
         }
 
         private void SaveSettings()
         {
-            Utils.SetRegistryValue("SpritePreview", (chkPreview.Checked ? "1" : "0"), "Software\\CodePlex\\Sprite Animator");
-            Utils.SetRegistryValue("SpriteRectangle", (chkRectangle.Checked ? "1" : "0"), "Software\\CodePlex\\Sprite Animator");
-            Utils.SetRegistryValue("BackColor", lblCouleur.BackColor.ToArgb().ToString(), "Software\\CodePlex\\Sprite Animator");
+            Utils.SetRegistryValue("SpritePreview", (chkPreview.Checked ? "1" : "0"), Utils.REGISTRY_KEY);
+            Utils.SetRegistryValue("SpriteRectangle", (chkRectangle.Checked ? "1" : "0"), Utils.REGISTRY_KEY);
+            Utils.SetRegistryValue("BackColor", lblCouleur.BackColor.ToArgb().ToString(), Utils.REGISTRY_KEY);
 
             // Clearing the flag stops FormClosing from asking again after a save.
             m_bToSave = false;

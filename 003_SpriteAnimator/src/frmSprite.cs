@@ -47,7 +47,7 @@ namespace SpriteAnimator
             m_oSprite.Name = p_sTitle;
             // The colour is stored as an ARGB integer in text form, with the CornflowerBlue value
             // as the default. A non-numeric stored value makes Convert.ToInt32 throw.
-            int iColor = Convert.ToInt32(Utils.GetRegistryValue("BackColor", Color.CornflowerBlue.ToArgb().ToString(), @"Software\CodePlex\Sprite Animator"));
+            int iColor = Convert.ToInt32(Utils.GetRegistryValue("BackColor", Color.CornflowerBlue.ToArgb().ToString(), Utils.REGISTRY_KEY));
             m_oSprite.BackColor = Color.FromArgb(iColor);
 
             //Divers
@@ -409,7 +409,7 @@ namespace SpriteAnimator
 
         private void txtInterval_TextChanged(object sender, EventArgs e)
         {
-            int iValue = 30;
+            int iValue;
             if (!int.TryParse(txtInterval.Text, out iValue) || iValue <= 0)
             {
                 // Restoring the text raises TextChanged again, which then parses a valid value.
@@ -417,7 +417,7 @@ namespace SpriteAnimator
                 txtInterval.Text = tmrMain.Interval.ToString();
                 return;
             }
-            tmrMain.Interval = int.Parse(txtInterval.Text);
+            tmrMain.Interval = iValue;
         }
 
         #endregion
@@ -562,7 +562,7 @@ namespace SpriteAnimator
         /// </summary>
         private void VerifySprite()
         {
-            bool bRestSeq = false;
+            bool bResetSeq = false;
             //Vérification des frames
             for (int i = 0; i < m_oSprite.Frames.Count; i++)
             {
@@ -570,7 +570,7 @@ namespace SpriteAnimator
                 if ((oRect.X + oRect.Width) > m_oSprite.Texture.Width)
                 {
                     m_oSprite.Frames.RemoveAt(i);
-                    bRestSeq = true;
+                    bResetSeq = true;
                     // Step back so the element that shifted into slot i after RemoveAt is checked
                     // too.
                     i--;
@@ -578,7 +578,7 @@ namespace SpriteAnimator
                 else if ((oRect.Y + oRect.Height) > m_oSprite.Texture.Height)
                 {
                     m_oSprite.Frames.RemoveAt(i);
-                    bRestSeq = true;
+                    bResetSeq = true;
                     i--;
                 }
             }
@@ -588,7 +588,7 @@ namespace SpriteAnimator
             {
                 // Once any frame was dropped or any sequence failed, the rest need no checking
                 // because every sequence is cleared below.
-                if (bRestSeq)
+                if (bResetSeq)
                 {
                     break;
                 }
@@ -599,7 +599,7 @@ namespace SpriteAnimator
                     {
                         if (oSeq.FramesIndexes[i] >= m_oSprite.Frames.Count)
                         {
-                            bRestSeq = true;
+                            bResetSeq = true;
                             break;
                         }
                     }
@@ -612,13 +612,13 @@ namespace SpriteAnimator
                       (oSeq.FramesIndexes[0] >= oSeq.FramesIndexes[1]) ||
                       (oSeq.FramesIndexes[1] >= m_oSprite.Frames.Count))
                     {
-                        bRestSeq = true;
+                        bResetSeq = true;
                         break;
                     }
                 }
             }
 
-            if (bRestSeq)
+            if (bResetSeq)
             {
                 m_oSprite.Sequences.Clear();
                 ClearSequence();

@@ -20,9 +20,9 @@ namespace SpriteAnimator
             this.m_oZones.Name = p_sTitle;
             // The background is stored as an ARGB integer string, defaulting to CornflowerBlue. A
             // non-numeric value makes Convert.ToInt32 throw.
-            this.SetBackground(Color.FromArgb(Convert.ToInt32(Utils.GetRegistryValue("BackColor", Color.CornflowerBlue.ToArgb().ToString(), "Software\\CodePlex\\Sprite Animator"))));
+            this.SetBackground(Color.FromArgb(Convert.ToInt32(Utils.GetRegistryValue("BackColor", Color.CornflowerBlue.ToArgb().ToString(), Utils.REGISTRY_KEY))));
             // Only "1" turns the outline on.
-            this.chkCadre.Checked = Utils.GetRegistryValue("SpriteRectangle", "1", "Software\\CodePlex\\Sprite Animator").Equals("1");
+            this.chkCadre.Checked = Utils.GetRegistryValue("SpriteRectangle", "1", Utils.REGISTRY_KEY).Equals("1");
             // Values read at start-up do not count as changes.
             this.m_bSave = false;
             this.BuildTitle();
@@ -36,35 +36,35 @@ namespace SpriteAnimator
 
         private void cmdAdd_Click(object sender, EventArgs e)
         {
-            using (frmFrameEdit frmFrameEdit = new frmFrameEdit(null, this.m_oZones.Texture, this.m_oZones.BackColor))
+            using (frmFrameEdit oDlg = new frmFrameEdit(null, this.m_oZones.Texture, this.m_oZones.BackColor))
             {
-                if (frmFrameEdit.ShowDialog(this) != DialogResult.OK)
+                if (oDlg.ShowDialog(this) != DialogResult.OK)
                 {
                     return;
                 }
-                using (frmInputBox frmInputBox = new frmInputBox("Nom zone", "Saisissez un alias", string.Empty))
+                using (frmInputBox oInput = new frmInputBox("Nom zone", "Saisissez un alias", string.Empty))
                 {
-                    bool flag;
+                    bool bCancel;
                     // Prompts again until the name is unique or the user cancels. On cancel the
                     // edited frame is discarded.
                     do
                     {
-                        flag = (frmInputBox.ShowDialog() == DialogResult.Cancel);
+                        bCancel = (oInput.ShowDialog() == DialogResult.Cancel);
                     }
-                    while (!flag && this.ExistName(frmInputBox.Value));
-                    if (flag)
+                    while (!bCancel && this.ExistName(oInput.Value));
+                    if (bCancel)
                     {
                         return;
                     }
                     ListViewItem listViewItem = new ListViewItem();
                     // Tag holds the Rectangle. Sub-items 1 to 4 show X, Y, Width and Height, and
                     // lstFrames_DoubleClick updates them by those indices.
-                    listViewItem.Tag = frmFrameEdit.Frame;
-                    listViewItem.Text = frmInputBox.Value;
-                    listViewItem.SubItems.Add(frmFrameEdit.Frame.X.ToString());
-                    listViewItem.SubItems.Add(frmFrameEdit.Frame.Y.ToString());
-                    listViewItem.SubItems.Add(frmFrameEdit.Frame.Width.ToString());
-                    listViewItem.SubItems.Add(frmFrameEdit.Frame.Height.ToString());
+                    listViewItem.Tag = oDlg.Frame;
+                    listViewItem.Text = oInput.Value;
+                    listViewItem.SubItems.Add(oDlg.Frame.X.ToString());
+                    listViewItem.SubItems.Add(oDlg.Frame.Y.ToString());
+                    listViewItem.SubItems.Add(oDlg.Frame.Width.ToString());
+                    listViewItem.SubItems.Add(oDlg.Frame.Height.ToString());
                     this.lstFrames.Items.Add(listViewItem);
                     this.SetModify(true);
                 }
@@ -106,9 +106,9 @@ namespace SpriteAnimator
         {
             try
             {
-                using (frmTexture frmTexture = new frmTexture(this.m_oZones.Texture))
+                using (frmTexture oDlg = new frmTexture(this.m_oZones.Texture))
                 {
-                    if (frmTexture.ShowDialog(this) == DialogResult.Cancel)
+                    if (oDlg.ShowDialog(this) == DialogResult.Cancel)
                     {
                         return;
                     }
@@ -124,7 +124,7 @@ namespace SpriteAnimator
                     }
                     // Model and picture box get separate clones, so each can be disposed on its
                     // own. The old images are disposed first.
-                    this.m_oZones.Texture = (Image)frmTexture.Texture.Clone();
+                    this.m_oZones.Texture = (Image)oDlg.Texture.Clone();
                     this.picTexture.Image = (Image)this.m_oZones.Texture.Clone();
                     // Runs after the new texture is set, so zones are checked against its size.
                     this.CheckZones();
@@ -138,7 +138,7 @@ namespace SpriteAnimator
             }
         }
 
-        private void frmSprite_FormClosing(object sender, FormClosingEventArgs e)
+        private void frmZoneTexture_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (this.m_bSave)
             {
@@ -166,15 +166,15 @@ namespace SpriteAnimator
             }
             ListViewItem listViewItem = this.lstFrames.Items[this.lstFrames.SelectedIndices[0]];
             // Opens the editor on the zone's current rectangle.
-            using (frmFrameEdit frmFrameEdit = new frmFrameEdit(new Rectangle?((Rectangle)listViewItem.Tag), this.m_oZones.Texture, this.m_oZones.BackColor))
+            using (frmFrameEdit oDlg = new frmFrameEdit((Rectangle)listViewItem.Tag, this.m_oZones.Texture, this.m_oZones.BackColor))
             {
-                if (frmFrameEdit.ShowDialog(this) == DialogResult.OK)
+                if (oDlg.ShowDialog(this) == DialogResult.OK)
                 {
-                    listViewItem.Tag = frmFrameEdit.Frame;
-                    listViewItem.SubItems[1].Text = frmFrameEdit.Frame.X.ToString();
-                    listViewItem.SubItems[2].Text = frmFrameEdit.Frame.Y.ToString();
-                    listViewItem.SubItems[3].Text = frmFrameEdit.Frame.Width.ToString();
-                    listViewItem.SubItems[4].Text = frmFrameEdit.Frame.Height.ToString();
+                    listViewItem.Tag = oDlg.Frame;
+                    listViewItem.SubItems[1].Text = oDlg.Frame.X.ToString();
+                    listViewItem.SubItems[2].Text = oDlg.Frame.Y.ToString();
+                    listViewItem.SubItems[3].Text = oDlg.Frame.Width.ToString();
+                    listViewItem.SubItems[4].Text = oDlg.Frame.Height.ToString();
                     this.SetModify(true);
                 }
             }
@@ -360,8 +360,8 @@ namespace SpriteAnimator
             }
             try
             {
-                string str;
-                string p_sName;
+                string sPath;
+                string sName;
                 // Asks for a location when requested or when nothing has been saved yet. The
                 // dialog starts from the previous path, or else the zone set's name.
                 if (p_bShowLocation || string.IsNullOrEmpty(this.m_oZones.FilePath))
@@ -376,17 +376,17 @@ namespace SpriteAnimator
                         return;
                     }
                     // Only the directory and the name without its extension are passed on.
-                    str = System.IO.Path.GetDirectoryName(this.dlgSave.FileName);
-                    p_sName = System.IO.Path.GetFileNameWithoutExtension(this.dlgSave.FileName);
+                    sPath = System.IO.Path.GetDirectoryName(this.dlgSave.FileName);
+                    sName = System.IO.Path.GetFileNameWithoutExtension(this.dlgSave.FileName);
                 }
                 else
                 {
-                    str = System.IO.Path.GetDirectoryName(this.m_oZones.FilePath);
-                    p_sName = System.IO.Path.GetFileNameWithoutExtension(this.m_oZones.FilePath);
+                    sPath = System.IO.Path.GetDirectoryName(this.m_oZones.FilePath);
+                    sName = System.IO.Path.GetFileNameWithoutExtension(this.m_oZones.FilePath);
                 }
                 // The zones must be copied from the list before the model is written.
                 this.RefreshZone();
-                this.m_oZones.Save(str, p_sName);
+                this.m_oZones.Save(sPath, sName);
                 // Reached only after a successful save. On an exception the modified flag stays
                 // set.
                 this.SetModify(false);
@@ -634,7 +634,7 @@ namespace SpriteAnimator
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "frmZoneTexture";
             this.Text = "frmZoneTexture";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmSprite_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmZoneTexture_FormClosing);
             ((System.ComponentModel.ISupportInitialize)(this.picPreview)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.picTexture)).EndInit();
             this.ResumeLayout(false);

@@ -81,7 +81,7 @@ namespace SpriteAnimator.Tests
             usrAnimation oBoard = new usrAnimation();
             oBoard.Size = new Size(936, 163);
             List<string> oPages = new List<string>();
-            oBoard.ControlPageChange += (s, e) => oPages.Add((e.HavePageReturn ? "<" : "") + (e.HavePageFoward ? ">" : ""));
+            oBoard.ControlPageChange += (s, e) => oPages.Add((e.HavePageReturn ? "<" : "") + (e.HavePageForward ? ">" : ""));
 
             // 147 pixel cells: five to a page.
             for (int i = 0; i < 6; i++)

@@ -9,12 +9,12 @@ namespace SpriteAnimator.Controls {
         /// Each flag tells whether a page exists in that direction; both are fixed once
         /// constructed.
         /// </summary>
-        public ControlPageArgs(Boolean p_bPageFoward, Boolean p_bPageReturn) {
-            HavePageFoward = p_bPageFoward;
+        public ControlPageArgs(Boolean p_bPageForward, Boolean p_bPageReturn) {
+            HavePageForward = p_bPageForward;
             HavePageReturn = p_bPageReturn;
         }
 
-        public Boolean HavePageFoward { get; private set;}
+        public Boolean HavePageForward { get; private set;}
 
         public Boolean HavePageReturn { get; private set;}  
     }

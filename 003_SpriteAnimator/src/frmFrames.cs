@@ -32,9 +32,9 @@ namespace SpriteAnimator
 
 
             // Get app values
-            chkCadre.Checked = Utils.GetRegistryValue("SpriteRectangle", "1", "Software\\CodePlex\\Sprite Animator").Equals("1");
+            chkCadre.Checked = Utils.GetRegistryValue("SpriteRectangle", "1", Utils.REGISTRY_KEY).Equals("1");
             // Only the stored string "1" counts as checked; any other value unchecks the box.
-            chkPreview.Checked = Utils.GetRegistryValue("SpritePreview", "1", "Software\\CodePlex\\Sprite Animator").Equals("1");
+            chkPreview.Checked = Utils.GetRegistryValue("SpritePreview", "1", Utils.REGISTRY_KEY).Equals("1");
             
             // Called explicitly because CheckedChanged does not fire when the loaded value equals
             // the designer default of true, so the width would not be adjusted.
