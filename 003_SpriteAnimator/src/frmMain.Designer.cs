@@ -424,7 +424,7 @@ namespace SpriteAnimator
       // 
       // dlgOpen
       // 
-      this.dlgOpen.DefaultExt = "sp";
+      this.dlgOpen.DefaultExt = "n2d";
       this.dlgOpen.Filter = "Tous fichiers (*.n2d, *.n2t)|*.n2d; *.n2t|Fichier sprite (*.n2d)|*.n2d|Fichier zone (*.n2t)|*.n2t";
       this.dlgOpen.Title = "Ouvrir un sprite...";
       // 

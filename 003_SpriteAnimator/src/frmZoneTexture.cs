@@ -435,7 +435,7 @@ namespace SpriteAnimator
             // 
             // dlgSave
             // 
-            this.dlgSave.DefaultExt = "n2d";
+            this.dlgSave.DefaultExt = "n2t";
             this.dlgSave.Filter = "Texture 2D Zone definition (*.n2t)|*.n2t";
             this.dlgSave.Title = "Enregistrer la définition texture...";
             // 
