@@ -22,11 +22,11 @@ namespace Black.Surface2DEngine.Graphic2D.Render2D
         /// <param name="p_fPosX">Position en X</param>
         /// <param name="p_fPosY">Position en Y</param>
         /// <param name="p_fSpeedX">Vitesse en X</param>
-        /// <param name="p_dSpeedY">Vitesse en Y</param>
-        public Parallaxe2DItem(Entity2DParallaxe p_oRef, float p_fPosX, float p_fPosY, float p_fSpeedX, float p_dSpeedY, Texture2D p_oTexture)
+        /// <param name="p_fSpeedY">Vitesse en Y</param>
+        public Parallaxe2DItem(Entity2DParallaxe p_oRef, float p_fPosX, float p_fPosY, float p_fSpeedX, float p_fSpeedY, Texture2D p_oTexture)
         {
             m_fSpeedX = p_fSpeedX;
-            m_fSpeedY = p_dSpeedY;
+            m_fSpeedY = p_fSpeedY;
             m_oContext = p_oRef;
             m_oEntity = new Entity2DRepeat(p_oRef.Screen, p_fPosX, p_fPosY);
             m_oEntity.Texture = p_oTexture;
